@@ -1,0 +1,9 @@
+internal class AssemblyRef
+{
+    internal const string BaseResourceName = "Infragistics.Win.DataVisualization.WindowsForms.Strings";
+    public const string Design = "Fensarix.Win.v16.2.Design, Version=16.2.20162.1000, Culture=neutral, PublicKeyToken=7dd5c3163f2cd0cb";
+    internal const string AssemblyName = "Fensarix.Win.DataVisualization.UltraGauges.v16.2";
+    internal const string AssemblyProduct = "Infragistics Ultimate";
+    internal const string AssemblyDescriptionBase = "Gauge Components for Windows Forms";
+    internal const string AssemblySuffixFull_SL = ".v16.2, PublicKey=002400000480000094000000060200000024000052534131000400000100010001afa6285b0af5cdd03aa2b6fdaf33fc4759cf9cd9bcf8b778ae60b9fcf71fc8126b78dbf930519614013b7999297907dd9c00bcc487a14f4c6733fe9adb96c053f005d7148f1666fcb882a0f9ba4307c85694b3322889dab357ad5cefd72ccc45e1b6973bdd2f15b2a300077b8d9de30739200887c5407c8a68c90345cbc4f1";
+}

@@ -1,0 +1,19 @@
+using System;
+using System.ComponentModel;
+
+namespace Infragistics.Win.DataVisualization
+{
+    [AttributeUsage(AttributeTargets.All, AllowMultiple = false, Inherited = true)]
+    internal sealed class LocalizedCategoryAttribute : CategoryAttribute
+    {
+        public LocalizedCategoryAttribute(string category)
+            : base(category)
+        {
+        }
+
+        protected override string GetLocalizedString(string value)
+        {
+            return SR.GetString(value);
+        }
+    }
+}

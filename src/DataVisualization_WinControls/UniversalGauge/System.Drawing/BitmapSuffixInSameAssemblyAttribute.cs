@@ -1,0 +1,10 @@
+namespace System.Drawing
+{
+    [AttributeUsage(AttributeTargets.Assembly)]
+    class BitmapSuffixInSameAssemblyAttribute : Attribute
+    {
+        public BitmapSuffixInSameAssemblyAttribute()
+        {
+        }
+    }
+}

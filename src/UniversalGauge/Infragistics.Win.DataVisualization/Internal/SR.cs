@@ -1,0 +1,119 @@
+namespace Infragistics.Win.DataVisualization
+{
+    using System;
+    using System.Globalization;
+    using System.Text;
+
+    /// <summary>
+    /// Helper class for obtaining localized loc strings
+    /// </summary>
+    internal sealed class SR
+    {
+        #region Fields
+        private static SR loader;
+        private System.Resources.ResourceManager resources;
+        #endregion
+
+        #region Constructors
+
+        /// <summary>
+        /// Primary constructor
+        /// </summary>
+        private SR()
+        {
+            string resourceString = "Infragistics.Win.DataVisualization.WindowsForms.Strings";
+            this.resources = new System.Resources.ResourceManager(resourceString, this.GetType().Assembly);
+        }
+        #endregion
+
+        #region Static Methods and Properties
+
+        private static SR GetLoader()
+        {
+            if (SR.loader == null)
+            {
+                Type type = typeof(SR);
+                lock (type)
+                {
+                    if (SR.loader == null)
+                    {
+                        SR.loader = new SR();
+                    }
+                }
+            }
+            return SR.loader;
+        }
+
+        /// <summary>
+        /// Helper method for retrieving a localized string
+        /// </summary>
+        /// <param name="name">String name</param>
+        /// <returns>Localized string</returns>
+        public static string GetString(string name)
+        {
+            return SR.GetString((CultureInfo)null, name);
+        }
+
+        /// <summary>
+        /// Helper method for retrieving a localized string
+        /// </summary>
+        /// <param name="name">String name</param>
+        /// <param name="args">Additional arguments for string.Format</param>
+        /// <returns>Localized string</returns>
+        public static string GetString(string name, params object[] args)
+        {
+            return SR.GetString((CultureInfo)null, name, args);
+        }
+
+        /// <summary>
+        /// Helper method for retrieving a localized string
+        /// </summary>
+        /// <param name="culture">Culture to use when retrieving the string</param>
+        /// <param name="name">String name</param>
+        /// <returns>Localized string</returns>
+        public static string GetString(CultureInfo culture, string name)
+        {
+            return SR.GetString(culture, name, (object[])null);
+        }
+
+        /// <summary>
+        /// Helper method for retrieving a localized string
+        /// </summary>
+        /// <param name="culture">Culture to use when retrieving the string</param>
+        /// <param name="name">String name</param>
+        /// <param name="args">Additional arguments for string.Format</param>
+        /// <returns>Localized string</returns>
+        public static string GetString(CultureInfo culture, string name, params object[] args)
+        {
+            SR sr = SR.GetLoader();
+            if (sr == null)
+            {
+                return null;
+            }
+            string text = sr.resources.GetString(name, culture);
+            if (args != null && args.Length > 0)
+            {
+                text = string.Format(text, args);
+            }
+            return text;
+        }
+
+        /// <summary>
+        /// Helper method for retrieving localized bitmap
+        /// </summary>
+        /// <param name="name">Bitmap name</param>
+        /// <returns>Localized bitmap</returns>
+        public static System.Drawing.Bitmap GetBitmap(string name)
+        {
+            SR sr = SR.GetLoader();
+            if (sr == null)
+            {
+                return null;
+            }
+            System.Drawing.Bitmap result = (System.Drawing.Bitmap)sr.resources.GetObject(name);
+            return result;
+        }
+        #endregion
+    }
+
+}
