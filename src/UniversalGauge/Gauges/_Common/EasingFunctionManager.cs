@@ -1,5 +1,4 @@
 using System;
-using Infragistics.Portable.Core;
 
 namespace Infragistics.Win.DataVisualization
 {

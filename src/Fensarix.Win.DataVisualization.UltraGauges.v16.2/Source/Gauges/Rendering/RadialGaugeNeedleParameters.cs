@@ -1,5 +1,3 @@
-using Infragistics.Controls.Gauges.Rendering;
-using Infragistics.DVPlatform;
 
 namespace Infragistics.Controls.Gauges
 {

@@ -1,8 +1,5 @@
 using System;
 using System.Collections.Generic;
-using Infragistics.Primitives;
-using Infragistics.Controls.Gauges.Rendering;
-using Infragistics.Shared;
 using Infragistics.Portable;
 namespace Infragistics.Controls.Gauges
 {

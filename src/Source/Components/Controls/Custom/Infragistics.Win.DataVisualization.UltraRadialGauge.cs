@@ -2585,6 +2585,7 @@ namespace Infragistics.Win.DataVisualization
             // set some internal state indicating that the initialization of
             // the control is now starting
             this.isInitializing = true;
+            this.brushesToSync = new List<BrushCollection>();
         }
 
         void ISupportInitialize.EndInit()
@@ -2592,6 +2593,9 @@ namespace Infragistics.Win.DataVisualization
             // set some internal state indicating that the initialization of
             // the control is now ending
             this.isInitializing = false;
+            this.brushesToSync.ForEach(brushes => brushes.Sync());
+            this.brushesToSync.Clear();
+            this.Implementation.Refresh();
         }
 
         UltraLicense IUltraLicensedComponent.License
