@@ -175,5 +175,286 @@ namespace UltraGauges.Tests
                 Assert.Equal(1, fills.Count(f => f == Brush.ToBrush(gauge.RangeBrushes[4]).Fill));
             }
         }
-    }
+
+        [Fact]
+        public void Brushes_reach_the_drawn_shapes_and_null_brings_the_default_back()
+        {
+            using (var host = new GaugeHost())
+            {
+                UltraRadialGauge gauge = host.Gauge;
+                gauge.NeedleBrush = new Brush { Color = Color.Red };
+                gauge.NeedleOutline = new Brush { Color = Color.Blue };
+                gauge.NeedlePivotBrush = new Brush { Color = Color.Green };
+                gauge.NeedlePivotOutline = new Brush { Color = Color.Navy };
+                gauge.BackingBrush = new Brush { Color = Color.Yellow };
+                gauge.BackingOutline = new Brush { Color = Color.Olive };
+                gauge.ScaleBrush = new Brush { Color = Color.Purple };
+                gauge.TickBrush = new Brush { Color = Color.Teal };
+                gauge.MinorTickBrush = new Brush { Color = Color.FromArgb(128, 255, 0, 0) };
+                gauge.FontBrush = new Brush { Color = Color.Maroon };
+                var data = host.Export();
+
+                Assert.Equal("#FF0000", Path(data.NeedlePath).Fill);
+                Assert.Equal("#0000FF", Path(data.NeedlePath).Stroke);
+                Assert.Equal("#008000", Path(data.OverlayPath).Fill);
+                Assert.Equal("#000080", Path(data.OverlayPath).Stroke);
+                Assert.Equal("#FFFF00", Path(data.BackingPath).Fill);
+                Assert.Equal("#808000", Path(data.BackingPath).Stroke);
+                Assert.Equal("#800080", Path(data.ScalePath).Fill);
+                Assert.Equal(11, data.ScaleTickmarks.Count(t => Path(t.TickPath).Stroke == "#008080"));
+                Assert.Equal(30, data.ScaleTickmarks.Count(t => Path(t.TickPath).Stroke == "rgba(255,0,0,0.502)"));
+                Assert.All(data.ScaleLabels, l => Assert.Equal("#800000", l.Appearance.Color));
+
+                gauge.NeedleBrush = null;
+                gauge.ScaleBrush = null;
+                gauge.FontBrush = null;
+                data = host.Export();
+                Assert.Equal("#CED3D8", Path(data.NeedlePath).Fill);
+                Assert.Equal("#0000FF", Path(data.NeedlePath).Stroke);
+                Assert.Equal("#FFC73C", Path(data.ScalePath).Fill);
+                Assert.All(data.ScaleLabels, l => Assert.Equal("black", l.Appearance.Color));
+            }
+        }
+
+        [Fact]
+        public void Fonts_round_trip_through_the_font_text_and_size_the_labels()
+        {
+            using (var host = new GaugeHost())
+            {
+                UltraRadialGauge gauge = host.Gauge;
+                double width = host.Export().ScaleLabels.Single(l => l.LabelValue == "100").LabelSize.Width;
+
+                gauge.FontFamily = "DejaVu Serif";
+                gauge.FontSize = 28;
+                gauge.FontStyle = FontStyle.Bold;
+                Assert.Equal("DejaVu Serif", gauge.FontFamily);
+                Assert.Equal(28, gauge.FontSize);
+                Assert.Equal(FontStyle.Bold, gauge.FontStyle);
+                Assert.Equal("FontFamily;DejaVu Serif;FontSize;28;FontStyle;Bold", host.Core.Font);
+
+                Assert.True(host.Export().ScaleLabels.Single(l => l.LabelValue == "100").LabelSize.Width > width * 1.8);
+            }
+        }
+
+        [Fact]
+        public void Label_events_format_and_align_the_labels()
+        {
+            using (var host = new GaugeHost())
+            {
+                UltraRadialGauge gauge = host.Gauge;
+                var before = host.Export().ScaleLabels.Single(l => l.LabelValue == "50");
+
+                double angle = double.NaN;
+                gauge.FormatLabel += (sender, e) => { e.Label = e.Value + "%"; };
+                gauge.AlignLabel += (sender, e) =>
+                {
+                    if (e.Value == 50) angle = e.Angle;
+                    e.OffsetX += 7;
+                    e.OffsetY -= 3;
+                };
+                host.Core.Refresh();
+                var data = host.Export();
+
+                Assert.Equal(Enumerable.Range(0, 11).Select(i => i * 10 + "%"), data.ScaleLabels.Select(l => l.LabelValue));
+                var after = data.ScaleLabels.Single(l => l.LabelValue == "50%");
+                Assert.Equal(gauge.ScaleValue(50), angle, 9);
+                // the wider text moves its left edge by half the extra width, then by the offset
+                double grown = after.LabelSize.Width - before.LabelSize.Width;
+                Assert.Equal(before.LabelPosition.X - grown / 2 + 7, after.LabelPosition.X, 6);
+                Assert.Equal(before.LabelPosition.Y - 3, after.LabelPosition.Y, 6);
+            }
+        }
+
+        [Fact]
+        public void Animation_eases_the_needle_to_the_new_value()
+        {
+            using (var host = new GaugeHost())
+            {
+                UltraRadialGauge gauge = host.Gauge;
+                int calls = 0;
+                gauge.TransitionDuration = 400;
+                gauge.CustomEasingFunction = t => { calls++; return t * t; };
+                gauge.TransitionEasingFunctionType = EasingFunctionType.CustomEase;
+                host.Pump();
+
+                gauge.Value = 80;
+                host.Pump(60);
+                Assert.True(gauge.Animating);
+                double progress = gauge.TransitionProgress;
+                Assert.InRange(progress, 0, 0.99);
+                double angle = host.Gauge.ExportVisualData().Needle.Angle;
+                Assert.NotEqual(Degrees(gauge.ScaleValue(80)), angle, 3);
+
+                host.Pump(100);
+                Assert.True(gauge.TransitionProgress > progress);
+                Assert.True(calls > 0);
+
+                host.Pump(500);
+                Assert.False(gauge.Animating);
+                Assert.Equal(1, gauge.TransitionProgress);
+                Assert.Equal(Degrees(gauge.ScaleValue(80)), host.Export().Needle.Angle, 6);
+            }
+        }
+
+        [Fact]
+        public void Needle_dragging_follows_the_mouse()
+        {
+            using (var host = new GaugeHost())
+            {
+                UltraRadialGauge gauge = host.Gauge;
+                gauge.Value = 30;
+                host.Pump();
+
+                host.Mouse("OnMouseDown", gauge.GetPointForValue(30, 0.4));
+                host.Mouse("OnMouseMove", gauge.GetPointForValue(70, 0.4));
+                host.Mouse("OnMouseUp", gauge.GetPointForValue(70, 0.4));
+                Assert.Equal(30, gauge.Value);
+
+                gauge.IsNeedleDraggingEnabled = true;
+                host.Mouse("OnMouseDown", gauge.GetPointForValue(30, 0.4));
+                host.Mouse("OnMouseMove", gauge.GetPointForValue(70, 0.4));
+                Assert.Equal(70, gauge.Value, 0);
+
+                // into the gap under the centre: unconstrained the value leaves the scale, constrained it clamps to the nearer end
+                var nearStart = new System.Drawing.Point(140, 250);
+                var nearEnd = new System.Drawing.Point(160, 250);
+                gauge.IsNeedleDraggingConstrained = false;
+                host.Mouse("OnMouseMove", nearStart);
+                Assert.True(gauge.Value < 0);
+                gauge.IsNeedleDraggingConstrained = true;
+                host.Mouse("OnMouseMove", nearEnd);
+                Assert.Equal(100, gauge.Value);
+                host.Mouse("OnMouseMove", nearStart);
+                Assert.Equal(0, gauge.Value);
+
+                host.Mouse("OnMouseUp", nearStart);
+                host.Mouse("OnMouseMove", gauge.GetPointForValue(50, 0.4));
+                Assert.Equal(0, gauge.Value);
+            }
+        }
+
+        [Fact]
+        public void Coordinates_scale_unscale_and_hit_test()
+        {
+            using (var host = new GaugeHost())
+            {
+                UltraRadialGauge gauge = host.Gauge;
+                gauge.Value = 25;
+                host.Pump();
+
+                Assert.Equal(63, gauge.UnscaleValue(gauge.ScaleValue(63)), 9);
+                Assert.Equal(63, gauge.GetValueForPoint(gauge.GetPointForValue(63, 0.8)), 0);
+                Assert.True(gauge.NeedleContainsPoint(gauge.GetPointForValue(25, 0.3)));
+                Assert.False(gauge.NeedleContainsPoint(gauge.GetPointForValue(60, 0.3)));
+            }
+        }
+
+        [Fact]
+        public void Export_serializes_and_scales_by_viewport()
+        {
+            using (var host = new GaugeHost(400, 200))
+            {
+                var data = host.Export();
+                string text = data.Serialize();
+                Assert.Contains("needle: { angle: 135}", text);
+                Assert.Contains("viewport: {left: 0, top: 0, width: 400, height: 200}", text);
+                Assert.Contains("scaleLabels: [{ labelValue: '0'", text);
+
+                data.ScaleByViewport();
+                var all = new[] { data.BackingPath, data.ScalePath, data.NeedlePath }.SelectMany(p => Path(p).Points)
+                    .Concat(data.ScaleTickmarks.SelectMany(t => Path(t.TickPath).Points));
+                Assert.All(all, p => { Assert.InRange(p.X, 0, 1); Assert.InRange(p.Y, 0, 1); });
+                Assert.InRange(data.ScaleLabels[0].LabelPosition.X, 0, 1);
+                Assert.InRange(data.ScaleLabels[0].LabelSize.Height, 0, 0.2);
+            }
+        }
+
+        [Fact]
+        public void Reset_brings_back_every_default_and_ShouldSerialize_reports_changes()
+        {
+            using (var host = new GaugeHost())
+            {
+                UltraRadialGauge gauge = host.Gauge;
+                PropertyDescriptorCollection properties = TypeDescriptor.GetProperties(gauge);
+                Func<string[]> changed = () => properties.Cast<PropertyDescriptor>()
+                    .Where(p => p.ComponentType == typeof(UltraRadialGauge) && p.ShouldSerializeValue(gauge)).Select(p => p.Name).OrderBy(n => n).ToArray();
+                Assert.Empty(changed());
+
+                gauge.MinimumValue = 10;
+                gauge.Value = 50;
+                gauge.ScaleSweepDirection = SweepDirection.Counterclockwise;
+                gauge.NeedleShape = RadialGaugeNeedleShape.Triangle;
+                gauge.BackingShape = RadialGaugeBackingShape.Fitted;
+                gauge.NeedleBrush = new Brush { Color = Color.Red };
+                gauge.FontSize = 20;
+                gauge.TransitionEasingFunctionType = EasingFunctionType.SineEase;
+                gauge.RangeBrushes.Add(new Brush { Color = Color.Red });
+                gauge.Ranges.Add(new RadialGaugeRange { StartValue = 1, EndValue = 2 });
+                Assert.Equal(new[] { "BackingShape", "FontSize", "MinimumValue", "NeedleBrush", "NeedleShape", "RangeBrushes", "Ranges", "ScaleSweepDirection", "TransitionEasingFunctionType", "Value" }, changed());
+
+                gauge.Reset();
+                Assert.Empty(changed());
+                Assert.Empty(host.Core.Ranges);
+                Assert.Equal(5, host.Core.RangeBrushes.Count);
+                Assert.Null(host.Core.TransitionEasingFunction);
+            }
+        }
+
+        [Fact]
+        public void Initialization_holds_range_brushes_until_EndInit()
+        {
+            using (var host = new GaugeHost())
+            {
+                UltraRadialGauge gauge = host.Gauge;
+                ((ISupportInitialize)gauge).BeginInit();
+                gauge.RangeBrushes.Clear();
+                gauge.RangeBrushes.Add(new Brush { Color = Color.Red });
+                gauge.Ranges.Add(new RadialGaugeRange { StartValue = 10, EndValue = 30 });
+                Assert.Equal(5, host.Core.RangeBrushes.Count);
+
+                ((ISupportInitialize)gauge).EndInit();
+                Assert.Equal("#FF0000", host.Core.RangeBrushes.Single().Fill);
+                Assert.Equal("#FF0000", Path(host.Export().Ranges.Single().RangePath).Fill);
+
+                gauge.RangeBrushes.Add(new Brush { Color = Color.Blue });
+                Assert.Equal(2, host.Core.RangeBrushes.Count);
+            }
+        }
+
+        [Fact]
+        public void Property_grid_reads_the_string_table_and_converts_brushes()
+        {
+            using (var host = new GaugeHost())
+            {
+                PropertyDescriptor minimum = TypeDescriptor.GetProperties(host.Gauge)["MinimumValue"];
+                Assert.Equal("Gets or sets the minimum value of this gauge as a float", minimum.Description);
+                Assert.Equal("Behavior", minimum.Category);
+
+                TypeConverter converter = TypeDescriptor.GetProperties(host.Gauge)["NeedleBrush"].Converter;
+                Assert.Equal("Red", converter.ConvertToInvariantString(new Brush { Color = Color.Red }));
+                Assert.Equal(Color.FromArgb(10, 20, 30).ToArgb(), ((Brush)converter.ConvertFromInvariantString("10, 20, 30")).Color.ToArgb());
+            }
+        }
+
+        [Fact]
+        public void Resize_moves_the_viewport_and_Flush_repaints()
+        {
+            using (var host = new GaugeHost())
+            {
+                UltraRadialGauge gauge = host.Gauge;
+                System.Drawing.Point before = gauge.GetPointForValue(0, 1);
+                host.Form.ClientSize = new System.Drawing.Size(500, 500);
+                host.Pump();
+                Assert.NotEqual(before, gauge.GetPointForValue(0, 1));
+                Assert.Equal(250, gauge.GetPointForValue(50, 0).X);
+
+                int paints = 0;
+                gauge.Paint += (sender, e) => paints++;
+                gauge.Value = 60;
+                gauge.Flush();
+                Assert.True(paints > 0);
+                Assert.Equal(Degrees(gauge.ScaleValue(60)), gauge.ExportVisualData().Needle.Angle, 6);
+            }
+        }
+}
 }
