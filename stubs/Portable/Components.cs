@@ -239,25 +239,26 @@ namespace Infragistics.Portable.Components.UI
             if (font == null)
                 return null;
 
-            var info = new FontInfo();
-            string[] parts = font.Split(';');
+            string family = ReadPart(font, "FontFamily");
+            var info = new FontInfo { FontFamily = family != null ? family.Trim() : null };
+            string size = ReadPart(font, "FontSize"), style = ReadPart(font, "FontStyle");
+            if (size != null)
+                info.FontSize = double.Parse(size, CultureInfo.InvariantCulture);
+            if (style != null)
+                info.FontStyle = (System.Drawing.FontStyle)Enum.Parse(typeof(System.Drawing.FontStyle), style);
+            return info;
+        }
+
+        /// <summary>The value of a key of the font text's key/value pairs, or null.</summary>
+        internal static string ReadPart(string font, string key)
+        {
+            string[] parts = (font ?? string.Empty).Split(';');
             for (int i = 0; i + 1 < parts.Length; i += 2)
             {
-                string value = parts[i + 1].Trim();
-                switch (parts[i].Trim())
-                {
-                    case "FontFamily":
-                        info.FontFamily = value;
-                        break;
-                    case "FontSize":
-                        info.FontSize = double.Parse(value, CultureInfo.InvariantCulture);
-                        break;
-                    case "FontStyle":
-                        info.FontStyle = (System.Drawing.FontStyle)Enum.Parse(typeof(System.Drawing.FontStyle), value);
-                        break;
-                }
+                if (parts[i].Trim() == key)
+                    return parts[i + 1];
             }
-            return info;
+            return null;
         }
 
         public static FontInfo GetFont(ComponentContainer container)

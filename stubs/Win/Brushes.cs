@@ -131,12 +131,14 @@ namespace Infragistics.DataVisualization
 
 namespace Infragistics
 {
+    using Infragistics.Portable.Components.UI;
+
     /// <summary>Reads and rewrites the pairs of the gauge's font text ("FontFamily;Verdana;FontSize;14").</summary>
     public static class APIConverters
     {
         public static string GetFontFamily(string font)
         {
-            return GetPart(font, "FontFamily");
+            return FontUtil.ReadPart(font, "FontFamily");
         }
 
         public static string SetFontFamily(string font, string family)
@@ -146,7 +148,7 @@ namespace Infragistics
 
         public static double GetFontSize(string font)
         {
-            string size = GetPart(font, "FontSize");
+            string size = FontUtil.ReadPart(font, "FontSize");
             return size == null ? double.NaN : double.Parse(size, CultureInfo.InvariantCulture);
         }
 
@@ -157,24 +159,13 @@ namespace Infragistics
 
         public static System.Drawing.FontStyle GetFontStyle(string font)
         {
-            string style = GetPart(font, "FontStyle");
+            string style = FontUtil.ReadPart(font, "FontStyle");
             return style == null ? System.Drawing.FontStyle.Regular : (System.Drawing.FontStyle)Enum.Parse(typeof(System.Drawing.FontStyle), style);
         }
 
         public static string SetFontStyle(string font, System.Drawing.FontStyle style)
         {
             return SetPart(font, "FontStyle", style.ToString());
-        }
-
-        private static string GetPart(string font, string key)
-        {
-            string[] parts = (font ?? string.Empty).Split(';');
-            for (int i = 0; i + 1 < parts.Length; i += 2)
-            {
-                if (parts[i].Trim() == key)
-                    return parts[i + 1];
-            }
-            return null;
         }
 
         private static string SetPart(string font, string key, string value)

@@ -39,10 +39,7 @@ namespace Infragistics.Win.DataVisualization
     {
         public UltraLicenseAttribute(string productName)
         {
-            this.ProductName = productName;
         }
-
-        public string ProductName { get; }
     }
 
     /// <summary>A component that holds a licence.</summary>
