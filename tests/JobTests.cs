@@ -429,6 +429,8 @@ namespace UltraGauges.Tests
                 PropertyDescriptor minimum = TypeDescriptor.GetProperties(host.Gauge)["MinimumValue"];
                 Assert.Equal("Gets or sets the minimum value of this gauge as a float", minimum.Description);
                 Assert.Equal("Behavior", minimum.Category);
+                Assert.Equal("Gets or sets the value of this gauge's needle expressed in terms of the scale that the gauge represents",
+                    TypeDescriptor.GetProperties(host.Gauge)["Value"].Description);
 
                 TypeConverter converter = TypeDescriptor.GetProperties(host.Gauge)["NeedleBrush"].Converter;
                 Assert.Equal("Red", converter.ConvertToInvariantString(new Brush { Color = Color.Red }));
