@@ -173,6 +173,20 @@ namespace UltraGauges.Tests
                 Assert.Equal(2, fills.Count(f => f == Brush.ToBrush(gauge.RangeBrushes[0]).Fill));
                 Assert.Equal(2, fills.Count(f => f == Brush.ToBrush(gauge.RangeBrushes[1]).Fill));
                 Assert.Equal(1, fills.Count(f => f == Brush.ToBrush(gauge.RangeBrushes[4]).Fill));
+
+                // brushes the user set outlive a style update; a full turn with a sloped inner edge keeps its outer edge
+                gauge.Ranges.Clear();
+                gauge.RangeBrushes = new Infragistics.Win.DataVisualization.BrushCollection(new Infragistics.Portable.Graphics.Media.BrushCollection()) { new Brush { Color = Color.Red } };
+                gauge.StyleUpdated();
+                gauge.ScaleStartAngle = 270;
+                gauge.ScaleEndAngle = 270;
+                gauge.Ranges.Add(new RadialGaugeRange { StartValue = 0, EndValue = 100, InnerEndExtent = 0.4 });
+                Assert.Equal("#FF0000", Path(host.Export().Ranges.Single().RangePath).Fill);
+                using (Bitmap bitmap = host.Draw())
+                {
+                    Point ring = gauge.GetPointForValue(44, 0.56);
+                    Assert.Equal(Color.Red.ToArgb(), bitmap.GetPixel(ring.X, ring.Y).ToArgb());
+                }
             }
         }
 
@@ -222,7 +236,7 @@ namespace UltraGauges.Tests
             using (var host = new GaugeHost())
             {
                 UltraRadialGauge gauge = host.Gauge;
-                double width = host.Export().ScaleLabels.Single(l => l.LabelValue == "100").LabelSize.Width;
+                var before = host.Export().ScaleLabels.Single(l => l.LabelValue == "100").LabelSize;
 
                 gauge.FontFamily = "DejaVu Serif";
                 gauge.FontSize = 28;
@@ -232,7 +246,9 @@ namespace UltraGauges.Tests
                 Assert.Equal(FontStyle.Bold, gauge.FontStyle);
                 Assert.Equal("FontFamily;DejaVu Serif;FontSize;28;FontStyle;Bold", host.Core.Font);
 
-                Assert.True(host.Export().ScaleLabels.Single(l => l.LabelValue == "100").LabelSize.Width > width * 1.8);
+                var after = host.Export().ScaleLabels.Single(l => l.LabelValue == "100").LabelSize;
+                Assert.True(after.Width > before.Width * 1.8);
+                Assert.True(after.Height > before.Height * 1.8);
             }
         }
 
@@ -245,13 +261,20 @@ namespace UltraGauges.Tests
                 var before = host.Export().ScaleLabels.Single(l => l.LabelValue == "50");
 
                 double angle = double.NaN;
-                gauge.FormatLabel += (sender, e) => { e.Label = e.Value + "%"; };
-                gauge.AlignLabel += (sender, e) =>
+                Infragistics.Win.DataVisualization.FormatRadialGaugeLabelHandler percent = (sender, e) => { e.Label = e.Value + "%"; };
+                Infragistics.Win.DataVisualization.AlignRadialGaugeLabelHandler shift = (sender, e) =>
                 {
                     if (e.Value == 50) angle = e.Angle;
                     e.OffsetX += 7;
                     e.OffsetY -= 3;
                 };
+                int formats = 0, aligns = 0;
+                Infragistics.Win.DataVisualization.FormatRadialGaugeLabelHandler countFormats = (sender, e) => formats++;
+                Infragistics.Win.DataVisualization.AlignRadialGaugeLabelHandler countAligns = (sender, e) => aligns++;
+                gauge.FormatLabel += percent;
+                gauge.AlignLabel += shift;
+                gauge.FormatLabel += countFormats;
+                gauge.AlignLabel += countAligns;
                 host.Core.Refresh();
                 var data = host.Export();
 
@@ -262,6 +285,20 @@ namespace UltraGauges.Tests
                 double grown = after.LabelSize.Width - before.LabelSize.Width;
                 Assert.Equal(before.LabelPosition.X - grown / 2 + 7, after.LabelPosition.X, 6);
                 Assert.Equal(before.LabelPosition.Y - 3, after.LabelPosition.Y, 6);
+                Assert.Equal(11, formats);
+                Assert.Equal(11, aligns);
+
+                gauge.FormatLabel -= percent;
+                gauge.AlignLabel -= shift;
+                gauge.FormatLabel -= countFormats;
+                gauge.AlignLabel -= countAligns;
+                gauge.FormatLabel += countFormats;
+                gauge.AlignLabel += countAligns;
+                formats = aligns = 0;
+                host.Core.Refresh();
+                host.Export();
+                Assert.Equal(11, formats);
+                Assert.Equal(11, aligns);
             }
         }
 
@@ -326,10 +363,16 @@ namespace UltraGauges.Tests
                 Assert.Equal(100, gauge.Value);
                 host.Mouse("OnMouseMove", nearStart);
                 Assert.Equal(0, gauge.Value);
+                // the gap's middle lies between the scale's ends, also when the minimum is not zero
+                gauge.MinimumValue = 50;
+                gauge.MaximumValue = 150;
+                host.Pump();
+                host.Mouse("OnMouseMove", nearEnd);
+                Assert.Equal(150, gauge.Value);
 
                 host.Mouse("OnMouseUp", nearStart);
                 host.Mouse("OnMouseMove", gauge.GetPointForValue(50, 0.4));
-                Assert.Equal(0, gauge.Value);
+                Assert.Equal(150, gauge.Value);
             }
         }
 
@@ -366,6 +409,13 @@ namespace UltraGauges.Tests
                 Assert.All(all, p => { Assert.InRange(p.X, 0, 1); Assert.InRange(p.Y, 0, 1); });
                 Assert.InRange(data.ScaleLabels[0].LabelPosition.X, 0, 1);
                 Assert.InRange(data.ScaleLabels[0].LabelSize.Height, 0, 0.2);
+
+                // tick marks and ranges without a path still serialize
+                data.ScaleTickmarks.Add(new Infragistics.Portable.Gauges.VisualData.ScaleTickmarkVisualData());
+                data.Ranges.Add(new Infragistics.Portable.Gauges.VisualData.RangeVisualData());
+                text = data.Serialize();
+                Assert.Contains("{ tickPath: null}", text);
+                Assert.Contains("{ rangePath: null}", text);
             }
         }
 

@@ -128,7 +128,7 @@ namespace Infragistics.Controls.Gauges
                 cornerRadius = (outerArcRadius - innerArcRadius) / 2;
             }
 
-            double cornerFrac = cornerRadius / (radius - cornerRadius);
+            double cornerFrac = cornerRadius / (outerArcRadius - cornerRadius);
             double cornerAngle = Math.Atan(cornerFrac);
 
             double innerStartAngle = outerArcRadius - cornerRadius;
@@ -159,7 +159,7 @@ namespace Infragistics.Controls.Gauges
                 var slope = (outerEE.Y - innerEE.Y) / (outerEE.X - innerEE.X);
                 aendy = slope * (centerX - outerSE.X) + outerSE.Y;
             }
-            innerSE = new Portable.Point(centerX, aendy);
+            innerSE = new Portable.Point(outerEE.X - innerEE.X != 0 ? centerX : outerSE.X, aendy);
             if (this.CloseEnough(innerSE.X, outerSE.X) && this.CloseEnough(innerSE.Y, outerSE.Y))
             {
                 innerSE = innerEE;

@@ -206,8 +206,8 @@ namespace Infragistics.Controls.Gauges
 
             GetDefaultBrushColors(out _rangeBrushes, out _rangeOutlines);
 
-            Gauge.RangeBrushes = _rangeBrushes;
-            Gauge.RangeOutlines = _rangeOutlines;
+            if (_userRangeBrushes == null) { Gauge.RangeBrushes = _rangeBrushes; }
+            if (_userRangeOutlines == null) { Gauge.RangeOutlines = _rangeOutlines; }
 
             _ignoreBrushChanged = false;
         }
@@ -488,6 +488,7 @@ namespace Infragistics.Controls.Gauges
             }
 
             if (_context != null && _font != null) { _context.SetFontInfo(_font); }
+            this._currentFontHeight = font != null ? this.GetCurrentFontHeight(this._font) : double.NaN;
         }
 
         public void ArrangeComplete()

@@ -1,4 +1,5 @@
 using System.Collections.Generic;
+using System.Globalization;
 using System.Linq;
 using System.Text;
 using Infragistics.Portable.VisualData;
@@ -195,17 +196,17 @@ namespace Infragistics.Portable.Gauges.VisualData
                 if (isFirst == false) { builder.Append(", "); } isFirst = false;
 
                 builder.Append("name: '");
-                builder.Append(Name);
+                builder.Append(Escape(Name));
                 builder.AppendLine("'");
             }
 
 			if (isFirst == false) { builder.Append(", "); } isFirst = false;
 
 			builder.Append("viewport: {");
-			builder.Append( "left: "); builder.Append( this.Viewport.Left);
-			builder.Append( ", top: "); builder.Append(this.Viewport.Top);
-			builder.Append( ", width: "); builder.Append(this.Viewport.Width);
-			builder.Append( ", height: "); builder.Append(this.Viewport.Height);
+			builder.Append( "left: "); builder.Append( this.Viewport.Left.ToString(CultureInfo.InvariantCulture));
+			builder.Append( ", top: "); builder.Append(this.Viewport.Top.ToString(CultureInfo.InvariantCulture));
+			builder.Append( ", width: "); builder.Append(this.Viewport.Width.ToString(CultureInfo.InvariantCulture));
+			builder.Append( ", height: "); builder.Append(this.Viewport.Height.ToString(CultureInfo.InvariantCulture));
 			builder.AppendLine("}");
 
 
@@ -215,6 +216,14 @@ namespace Infragistics.Portable.Gauges.VisualData
         }
 
         public RectData Viewport { get; set; }
+
+        /// <summary>
+        /// Escapes the backslashes and quotes of a text written between single quotes.
+        /// </summary>
+        internal static string Escape(string text)
+        {
+            return text != null ? text.Replace("\\", "\\\\").Replace("'", "\\'") : null;
+        }
     }
 
 
@@ -256,15 +265,15 @@ namespace Infragistics.Portable.Gauges.VisualData
 		public string Serialize()
         {
             return "{ labelValue: '"
-                + this.LabelValue
+                + GaugeVisualData.Escape(this.LabelValue)
                 + "', labelSize: { width: "
-                + this.LabelSize.Width
+                + this.LabelSize.Width.ToString(CultureInfo.InvariantCulture)
                 + ", height: "
-                + this.LabelSize.Height
+                + this.LabelSize.Height.ToString(CultureInfo.InvariantCulture)
                 + "}, labelPosition: { x: "
-                + this.LabelPosition.X
+                + this.LabelPosition.X.ToString(CultureInfo.InvariantCulture)
                 + ", y: "
-                + this.LabelPosition.Y
+                + this.LabelPosition.Y.ToString(CultureInfo.InvariantCulture)
                 + "}, appearance: "
                 + this.Appearance.Serialize()
                 + "}";
@@ -288,7 +297,7 @@ namespace Infragistics.Portable.Gauges.VisualData
 
         public string Serialize()
         {
-            return "{ tickPath: " + TickPath.Serialize() + "}";
+            return "{ tickPath: " + (TickPath != null ? TickPath.Serialize() : "null") + "}";
         }
     }
 
@@ -303,7 +312,7 @@ namespace Infragistics.Portable.Gauges.VisualData
 
         public string Serialize()
         {
-            return "{ angle: " + Angle.ToString() + "}";
+            return "{ angle: " + Angle.ToString(CultureInfo.InvariantCulture) + "}";
         }
     }
 
@@ -324,7 +333,7 @@ namespace Infragistics.Portable.Gauges.VisualData
 
         public string Serialize()
         {
-            return "{ rangePath: " + RangePath.Serialize() + "}";
+            return "{ rangePath: " + (RangePath != null ? RangePath.Serialize() : "null") + "}";
         }
     }
 }

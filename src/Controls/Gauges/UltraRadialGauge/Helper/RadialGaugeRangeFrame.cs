@@ -133,7 +133,7 @@ namespace Infragistics.Controls.Gauges
 			}
 
 			PathSegment rangeStartingArc = null;
-			if (startExtentsEqual)
+			if (startExtentsEqual && !fullCircle)
 			{
 				System.Tuple<Point, PathSegment> result
 					= this.GetArc(this.StartAngle, this.EndAngle, this.StartOuterExtent, radius, centerX, centerY, true);
@@ -151,7 +151,7 @@ namespace Infragistics.Controls.Gauges
 
 			PathSegment rangeEndingArc = null;
 			LineSegment rangeLine = new LineSegment();
-			if (endExtentsEqual)
+			if (endExtentsEqual && !fullCircle)
 			{
 				System.Tuple<Point, PathSegment> result
 					= this.GetArc(this.StartAngle, this.EndAngle, this.StartInnerExtent, radius, centerX, centerY, false);

@@ -38,6 +38,7 @@ namespace Infragistics.Controls.Gauges
                 BaseFeatureExtent = this.BaseFeatureExtent,
                 PointFeatureWidth = this.PointFeatureWidth,
                 PointFeatureExtent = this.PointFeatureExtent,
+                FeaturePointExtent = this.FeaturePointExtent,
                 NeedleShape = this.NeedleShape,
                 CapShape = this.CapShape,
                 CapWidth = this.CapWidth,

@@ -840,7 +840,7 @@ namespace Infragistics.Controls.Gauges
             }
             if (maxExtent < 0)
             {
-                capPos = minExtent;
+                capPos = maxExtent;
             }
 
             if (capWidth <= 0)

@@ -2690,8 +2690,9 @@ namespace Infragistics.Win.DataVisualization
 		{
 			add
 			{
+				bool relayed = this.formatLabel != null;
 				this.formatLabel += value;
-				if (this.formatLabel != null)
+				if (!relayed && this.formatLabel != null)
 					this.Implementation.FormatLabel += new Infragistics.Controls.Gauges.FormatRadialGaugeLabelHandler(this.RaiseFormatLabel);
 			}
 			remove
@@ -2723,8 +2724,9 @@ namespace Infragistics.Win.DataVisualization
 		{
 			add
 			{
+				bool relayed = this.alignLabel != null;
 				this.alignLabel += value;
-				if (this.alignLabel != null)
+				if (!relayed && this.alignLabel != null)
 					this.Implementation.AlignLabel += new Infragistics.Controls.Gauges.AlignRadialGaugeLabelHangler(this.RaiseAlignLabel);
 			}
 			remove

@@ -3025,7 +3025,7 @@ namespace Infragistics.Controls.Gauges
 		private void PrepareBacking()
 		{
 			RadialGaugeFrame frame = this.NextFrame;
-			frame.RadiusMultiplier = this.RadiusMultiplier;
+			frame.RadiusMultiplier = this.SanitizeScaleSettingToDefault(this.RadiusMultiplier, 1);
 			BackingFrame backingFrame = frame.BackingFrame;
 
 			Brush backingBrush = this.BackingBrush;
@@ -3065,7 +3065,7 @@ namespace Infragistics.Controls.Gauges
 				backingFrame.StartAngle = 0;
 				backingFrame.EndAngle = 0;
 				backingFrame.InnerExtent = 0;
-				backingFrame.OuterExtent = this.BackingOuterExtent;
+				backingFrame.OuterExtent = outerExtent;
 				return;
 			}
 
@@ -3163,7 +3163,7 @@ namespace Infragistics.Controls.Gauges
 					case SweepDirection.Clockwise:
 						if (newValue < this.ActualMinimumValue)
 						{
-							newValue = (newValue < maxValue * .5) ? this.ActualMaximumValue : this.ActualMinimumValue;
+							newValue = (newValue < (maxValue + this.ActualMinimumValue) * .5) ? this.ActualMaximumValue : this.ActualMinimumValue;
 						}
 						break;
 					case SweepDirection.Counterclockwise:
