@@ -33,14 +33,14 @@ namespace Infragistics.Controls.Gauges
         private void DoCircle(PathFigure pf, double radius, double centerX, double centerY)
         {
             pf.StartPoint = new Portable.Point(radius * this.OuterExtent + centerX, 0 + centerY);
-            ArcSegment asegOuter = new ArcSegment()
+            ArcSegment firstHalf = new ArcSegment()
             {
                 Point = new Portable.Point(-1 * radius * this.OuterExtent + centerX, 0 + centerY),
                 IsLargeArc = false,
                 SweepDirection = SweepDirection.Clockwise,
                 Size = new Portable.Size(radius * this.OuterExtent, radius * this.OuterExtent)
             };
-            ArcSegment asegInner = new ArcSegment()
+            ArcSegment secondHalf = new ArcSegment()
             {
                 Point = new Portable.Point(radius * this.OuterExtent + centerX, 0 + centerY),
                 IsLargeArc = false,
@@ -48,8 +48,8 @@ namespace Infragistics.Controls.Gauges
                 Size = new Portable.Size(radius * this.OuterExtent, radius * this.OuterExtent)
             };
 
-            pf.Segments.Add(asegOuter);
-            pf.Segments.Add(asegInner);
+            pf.Segments.Add(firstHalf);
+            pf.Segments.Add(secondHalf);
             pf.IsClosed = true;
         }
 
@@ -131,7 +131,7 @@ namespace Infragistics.Controls.Gauges
             double cornerFrac = cornerRadius / (outerArcRadius - cornerRadius);
             double cornerAngle = Math.Atan(cornerFrac);
 
-            double innerStartAngle = outerArcRadius - cornerRadius;
+            double cornerStartRadius = outerArcRadius - cornerRadius;
 
             //start corner points
             double startCornerEnd2X = Math.Cos(startAngle + cornerAngle) * outerArcRadius + centerX;
@@ -141,12 +141,12 @@ namespace Infragistics.Controls.Gauges
             double endCornerEnd1Y = Math.Sin(endAngle - cornerAngle) * outerArcRadius + centerY;
 
             //start and end sin/cos
-            double starttsine = Math.Sin(angBegin);
+            double startsine = Math.Sin(angBegin);
             double startcosine = Math.Cos(angBegin);
             double endsine = Math.Sin(angEnd);
             double endcosine = Math.Cos(angEnd);
 
-            pf.StartPoint = new Portable.Point(startcos * innerStartAngle + centerX, startsin * innerStartAngle + centerY);
+            pf.StartPoint = new Portable.Point(startcos * cornerStartRadius + centerX, startsin * cornerStartRadius + centerY);
 
             Portable.Point outerSE, outerEE, innerSE, innerEE;
             outerSE = new Portable.Point(outerArcRadius * endcos + centerX, outerArcRadius * endsin + centerY);
@@ -165,29 +165,29 @@ namespace Infragistics.Controls.Gauges
                 innerSE = innerEE;
             }
 
-            var axis = GeometryUtil.GetCircleIntersection(innerSE, outerSE, new Portable.Point(centerX, centerY), innerArcRadius);
+            var endIntersections = GeometryUtil.GetCircleIntersection(innerSE, outerSE, new Portable.Point(centerX, centerY), innerArcRadius);
 
             Portable.Point startOuterSE, startOuterEE, startInnerSE, startInnerEE;
             startOuterSE = new Portable.Point(outerArcRadius * startcos + centerX, outerArcRadius * startsin + centerY);
-            startOuterEE = new Portable.Point(outerArcRadius * startcosine + centerX, outerArcRadius * starttsine + centerY);
+            startOuterEE = new Portable.Point(outerArcRadius * startcosine + centerX, outerArcRadius * startsine + centerY);
             startInnerSE = new Portable.Point(innerArcRadius * startcos + centerX, innerArcRadius * startsin + centerY);
-            startInnerEE = new Portable.Point(innerArcRadius * startcosine + centerX, innerArcRadius * starttsine + centerY);
+            startInnerEE = new Portable.Point(innerArcRadius * startcosine + centerX, innerArcRadius * startsine + centerY);
 
-            double aendx = startOuterSE.X;
+            double astx = startOuterSE.X;
             double asty = startOuterSE.Y;
             if (startOuterEE.X - startInnerEE.X != 0)
             {
-                aendx = centerX;
+                astx = centerX;
                 var slope = (startOuterEE.Y - startInnerEE.Y) / (startOuterEE.X - startInnerEE.X);
                 asty = slope * (centerX - startOuterSE.X) + startOuterSE.Y;
             }
-            startInnerSE = new Portable.Point(aendx, asty);
+            startInnerSE = new Portable.Point(astx, asty);
             if (this.CloseEnough(startInnerSE.X, startOuterSE.X) && this.CloseEnough(startInnerSE.Y, startOuterSE.Y))
             {
                 startInnerSE = startInnerEE;
             }
 
-            var axis3 = GeometryUtil.GetCircleIntersection(startInnerSE, startOuterSE, new Portable.Point(centerX, centerY), innerArcRadius);
+            var startIntersections = GeometryUtil.GetCircleIntersection(startInnerSE, startOuterSE, new Portable.Point(centerX, centerY), innerArcRadius);
 
             ArcSegment outerRingStartEnd = new ArcSegment()
             {
@@ -198,7 +198,7 @@ namespace Infragistics.Controls.Gauges
             };
             ArcSegment outerRingBackingEnd = new ArcSegment()
             {
-                Point = new Portable.Point(endcos * innerStartAngle + centerX, endsin * innerStartAngle + centerY),
+                Point = new Portable.Point(endcos * cornerStartRadius + centerX, endsin * cornerStartRadius + centerY),
                 IsLargeArc = (cornerAngle * 2 > Math.PI),
                 SweepDirection = SweepDirection.Clockwise,
                 Size = new Portable.Size(cornerRadius, cornerRadius)
@@ -211,14 +211,14 @@ namespace Infragistics.Controls.Gauges
                 Size = new Portable.Size(cornerRadius, cornerRadius)
             };
             if (
-                double.IsNaN(axis.Item1.X) ||
-                double.IsNaN(axis.Item1.Y) ||
-                double.IsNaN(axis.Item2.X) ||
-                double.IsNaN(axis.Item2.Y) ||
-                double.IsNaN(axis3.Item1.X) ||
-                double.IsNaN(axis3.Item1.Y) ||
-                double.IsNaN(axis3.Item2.X) ||
-                double.IsNaN(axis3.Item2.Y)
+                double.IsNaN(endIntersections.Item1.X) ||
+                double.IsNaN(endIntersections.Item1.Y) ||
+                double.IsNaN(endIntersections.Item2.X) ||
+                double.IsNaN(endIntersections.Item2.Y) ||
+                double.IsNaN(startIntersections.Item1.X) ||
+                double.IsNaN(startIntersections.Item1.Y) ||
+                double.IsNaN(startIntersections.Item2.X) ||
+                double.IsNaN(startIntersections.Item2.Y)
                 )
             {
                 pf.StartPoint = new Portable.Point(startcos * outerArcRadius + centerX, startsin * outerArcRadius + centerY);
@@ -232,25 +232,25 @@ namespace Infragistics.Controls.Gauges
             }
             Portable.Point inter1;
             Portable.Point inter2;
-            var v1 = Math.Pow(axis.Item1.X - outerSE.X, 2) + Math.Pow(axis.Item1.Y - outerSE.Y, 2);
-            var v2 = Math.Pow(axis.Item2.X - outerSE.X, 2) + Math.Pow(axis.Item2.Y - outerSE.Y, 2);
+            var v1 = Math.Pow(endIntersections.Item1.X - outerSE.X, 2) + Math.Pow(endIntersections.Item1.Y - outerSE.Y, 2);
+            var v2 = Math.Pow(endIntersections.Item2.X - outerSE.X, 2) + Math.Pow(endIntersections.Item2.Y - outerSE.Y, 2);
             if (v1 < v2)
             {
-                inter1 = axis.Item1;
+                inter1 = endIntersections.Item1;
             }
             else
             {
-                inter1 = axis.Item2;
+                inter1 = endIntersections.Item2;
             }
-            v1 = Math.Pow(axis3.Item1.X - startOuterSE.X, 2) + Math.Pow(axis3.Item1.Y - startOuterSE.Y, 2);
-            v2 = Math.Pow(axis3.Item2.X - startOuterSE.X, 2) + Math.Pow(axis3.Item2.Y - startOuterSE.Y, 2);
+            v1 = Math.Pow(startIntersections.Item1.X - startOuterSE.X, 2) + Math.Pow(startIntersections.Item1.Y - startOuterSE.Y, 2);
+            v2 = Math.Pow(startIntersections.Item2.X - startOuterSE.X, 2) + Math.Pow(startIntersections.Item2.Y - startOuterSE.Y, 2);
             if (v1 < v2)
             {
-                inter2 = axis3.Item1;
+                inter2 = startIntersections.Item1;
             }
             else
             {
-                inter2 = axis3.Item2;
+                inter2 = startIntersections.Item2;
             }
 
             if (((Math.Pow(inter2.X - outerSE.X, 2) + Math.Pow(inter2.Y - outerSE.Y, 2)) <= (Math.Pow(inter1.X - outerSE.X, 2) + Math.Pow(inter1.Y - outerSE.Y, 2))))
@@ -274,25 +274,25 @@ namespace Infragistics.Controls.Gauges
                 Point = inter1
             };
                 pf.Segments.Add(ringLine1);
-            //arco
+            //inner arc
             double mainEndAngle = GeometryUtil.GetAngleTo(new Portable.Point(centerX, centerY), inter1);
             double mainStartAngle = GeometryUtil.GetAngleTo(new Portable.Point(centerX, centerY), inter2);
             while (mainStartAngle < mainEndAngle)
             {
                 mainStartAngle += (2 * Math.PI);
             }
-            ArcSegment arco = new ArcSegment()
+            ArcSegment innerArc = new ArcSegment()
             {
                 Point = inter2,
                 IsLargeArc = (mainStartAngle - mainEndAngle > Math.PI),
                 SweepDirection = SweepDirection.Clockwise,
                 Size = (new Portable.Size(innerArcRadius, innerArcRadius))
             };
-                pf.Segments.Add(arco);
+                pf.Segments.Add(innerArc);
 
             LineSegment ls2 = new LineSegment()
             {
-                Point = new Portable.Point(startcos * innerStartAngle + centerX, startsin * innerStartAngle + centerY)
+                Point = new Portable.Point(startcos * cornerStartRadius + centerX, startsin * cornerStartRadius + centerY)
             };
                 pf.Segments.Add(ls2);
         }

@@ -85,5 +85,5 @@ namespace Infragistics.Controls.Gauges
 	/// <summary>
 	/// Handles the <see cref="XamRadialGauge.AlignLabel"/> event.
 	/// </summary>
-	public delegate void AlignRadialGaugeLabelHangler(object sender, AlignRadialGaugeLabelEventArgs e);
+	public delegate void AlignRadialGaugeLabelHandler(object sender, AlignRadialGaugeLabelEventArgs e);
 }

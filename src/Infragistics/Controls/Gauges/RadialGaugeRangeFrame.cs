@@ -82,16 +82,16 @@ namespace Infragistics.Controls.Gauges
 			int resolution = 4;
 			double threshold = 1.0 / radius;
 
-			bool startExtentsEqual = false;
+			bool outerExtentsEqual = false;
 			if (System.Math.Abs(this.StartOuterExtent - this.EndOuterExtent) < threshold)
 			{
-				startExtentsEqual = true;
+				outerExtentsEqual = true;
 			}
 
-			bool endExtentsEqual = false;
+			bool innerExtentsEqual = false;
 			if (System.Math.Abs(this.StartInnerExtent - this.EndInnerExtent) < threshold)
 			{
-				endExtentsEqual = true;
+				innerExtentsEqual = true;
 			}
 
 			bool fullCircle = false;
@@ -100,7 +100,7 @@ namespace Infragistics.Controls.Gauges
 				fullCircle = true;
 			}
 
-			if (endExtentsEqual && startExtentsEqual && fullCircle)
+			if (innerExtentsEqual && outerExtentsEqual && fullCircle)
 			{
 				System.Tuple<Point, PathSegment> result0
 					= this.GetArc(0, System.Math.PI, this.StartOuterExtent, radius, centerX, centerY, true);
@@ -133,7 +133,7 @@ namespace Infragistics.Controls.Gauges
 			}
 
 			PathSegment rangeStartingArc = null;
-			if (startExtentsEqual && !fullCircle)
+			if (outerExtentsEqual && !fullCircle)
 			{
 				System.Tuple<Point, PathSegment> result
 					= this.GetArc(this.StartAngle, this.EndAngle, this.StartOuterExtent, radius, centerX, centerY, true);
@@ -151,7 +151,7 @@ namespace Infragistics.Controls.Gauges
 
 			PathSegment rangeEndingArc = null;
 			LineSegment rangeLine = new LineSegment();
-			if (endExtentsEqual && !fullCircle)
+			if (innerExtentsEqual && !fullCircle)
 			{
 				System.Tuple<Point, PathSegment> result
 					= this.GetArc(this.StartAngle, this.EndAngle, this.StartInnerExtent, radius, centerX, centerY, false);

@@ -1683,7 +1683,7 @@ namespace Infragistics.Controls.Gauges
 
 		#region AlignLabel
 
-		public event AlignRadialGaugeLabelHangler AlignLabel;
+		public event AlignRadialGaugeLabelHandler AlignLabel;
 
 		#endregion // AlignLabel
 
@@ -2819,17 +2819,17 @@ namespace Infragistics.Controls.Gauges
 			while (angle0 >= 2 * Math.PI) angle0 -= 2 * Math.PI;
 			while (angle1 >= 2 * Math.PI) angle1 -= 2 * Math.PI;
 			bool endpointsCoincide = Math.Abs(angle1 - angle0) < 0.0001;
-			bool firstff = this.DuplicateLabelOmissionStrategy == RadialGaugeDuplicateLabelOmissionStrategy.OmitFirst
+			bool omitFirst = this.DuplicateLabelOmissionStrategy == RadialGaugeDuplicateLabelOmissionStrategy.OmitFirst
 				|| this.DuplicateLabelOmissionStrategy == RadialGaugeDuplicateLabelOmissionStrategy.OmitBoth;
-			bool secondff = this.DuplicateLabelOmissionStrategy == RadialGaugeDuplicateLabelOmissionStrategy.OmitLast
+			bool omitLast = this.DuplicateLabelOmissionStrategy == RadialGaugeDuplicateLabelOmissionStrategy.OmitLast
 				|| this.DuplicateLabelOmissionStrategy == RadialGaugeDuplicateLabelOmissionStrategy.OmitBoth;
 
 			for (double value = this.ActualMinimumValue; value <= this.ActualMaximumValue || ValueCloseEnough(value, this.ActualMaximumValue, sanitizedLabelInterval); value += sanitizedLabelInterval)
 			{
 				// First and last positions are the same, this is a full circle gauge
-				if (endpointsCoincide && ValueCloseEnough(value, this.ActualMinimumValue, sanitizedLabelInterval) && firstff)
+				if (endpointsCoincide && ValueCloseEnough(value, this.ActualMinimumValue, sanitizedLabelInterval) && omitFirst)
 					continue;
-				if(endpointsCoincide && ValueCloseEnough(value,this.ActualMaximumValue,sanitizedLabelInterval) &&secondff)
+				if(endpointsCoincide && ValueCloseEnough(value,this.ActualMaximumValue,sanitizedLabelInterval) &&omitLast)
 					continue;
 				labelPositions.Add(new Tuple<double, double>(value, scaler.Scale(value)));
 				if (sanitizedLabelInterval == 0) break;
@@ -2842,10 +2842,10 @@ namespace Infragistics.Controls.Gauges
 				tickAngles.Add(scaler.Scale(value));
 				for (int i = 0; i < sanitizedMinorCount; i++)
 				{
-					double mtv = sanitizedInterval / (sanitizedMinorCount + 1) * (i + 1);
+					double minorTickOffset = sanitizedInterval / (sanitizedMinorCount + 1) * (i + 1);
 					// dont draw ticks beyond max value
-					if (mtv + value > this.ActualMaximumValue) break;
-					minorTickAngles.Add(scaler.Scale(mtv + value));
+					if (minorTickOffset + value > this.ActualMaximumValue) break;
+					minorTickAngles.Add(scaler.Scale(minorTickOffset + value));
 				}
 
 				if (sanitizedInterval == 0) break;

@@ -2484,7 +2484,7 @@ namespace Infragistics.Win.DataVisualization
                     }
                     else if (this.transitionEasingFunctionType == EasingFunctionType.CustomEase)
                     {
-                        this.SetCustomEasingFuction();
+                        this.SetCustomEasingFunction();
                     }
                     else
                     {
@@ -2533,7 +2533,7 @@ namespace Infragistics.Win.DataVisualization
                 {
                     this.customEasingFunction = value;
                     if (this.transitionEasingFunctionType == EasingFunctionType.CustomEase)
-                        this.SetCustomEasingFuction();
+                        this.SetCustomEasingFunction();
                 }
             }
         }
@@ -2727,13 +2727,13 @@ namespace Infragistics.Win.DataVisualization
 				bool relayed = this.alignLabel != null;
 				this.alignLabel += value;
 				if (!relayed && this.alignLabel != null)
-					this.Implementation.AlignLabel += new Infragistics.Controls.Gauges.AlignRadialGaugeLabelHangler(this.RaiseAlignLabel);
+					this.Implementation.AlignLabel += new Infragistics.Controls.Gauges.AlignRadialGaugeLabelHandler(this.RaiseAlignLabel);
 			}
 			remove
 			{
 				this.alignLabel -= value;
 				if (this.alignLabel == null)
-					this.Implementation.AlignLabel -= new Infragistics.Controls.Gauges.AlignRadialGaugeLabelHangler(this.RaiseAlignLabel);
+					this.Implementation.AlignLabel -= new Infragistics.Controls.Gauges.AlignRadialGaugeLabelHandler(this.RaiseAlignLabel);
 			}
 		}
 		#endregion AlignLabel
@@ -2749,7 +2749,7 @@ namespace Infragistics.Win.DataVisualization
             private EasingFunctionType transitionEasingFunctionType;
             private Func<double, double> customEasingFunction;
 
-            private void SetCustomEasingFuction()
+            private void SetCustomEasingFunction()
             {
                 if (this.CustomEasingFunction != null)
                     this.Implementation.TransitionEasingFunction = (t) => {
