@@ -129,10 +129,8 @@ namespace Infragistics.Controls.Gauges
 
         public Point RenderSegment(Point lastPoint, Infragistics.Portable.Graphics.Media.PathFigure pf, double radius, double centerX, double centerY)
         {
-            MorphSegment morph = this;
-
             Infragistics.Portable.Graphics.Media.PathSegment ps = null;
-            var segSegmentPoints = morph.SegmentPoints;
+            var segSegmentPoints = this.SegmentPoints;
             int sp = segSegmentPoints.Count;
             if (sp == 0)
             {
@@ -143,7 +141,7 @@ namespace Infragistics.Controls.Gauges
                 Point firstPoint = segSegmentPoints[0];
                 pf.StartPoint = new Point(centerX + radius * firstPoint.X, centerY + radius * firstPoint.Y);
             }
-            if (morph.IsArcPhase)
+            if (this.IsArcPhase)
             {
                 if (sp > 1)
                 {
@@ -151,9 +149,9 @@ namespace Infragistics.Controls.Gauges
                     ps = arc;
                     Point b = segSegmentPoints[1];
                     arc.Point = ( new Point( centerX + radius * b.X, centerY + radius * b.Y ) );
-                    arc.IsLargeArc = morph.IsLargeArc;
-                    arc.SweepDirection = morph.IsClockwise ? Infragistics.Portable.Graphics.Media.SweepDirection.Clockwise : Infragistics.Portable.Graphics.Media.SweepDirection.Counterclockwise;
-                    arc.Size = ( new Infragistics.Portable.Size( morph.ArcRadius * radius, morph.ArcRadius * radius ) );
+                    arc.IsLargeArc = this.IsLargeArc;
+                    arc.SweepDirection = this.IsClockwise ? Infragistics.Portable.Graphics.Media.SweepDirection.Clockwise : Infragistics.Portable.Graphics.Media.SweepDirection.Counterclockwise;
+                    arc.Size = ( new Infragistics.Portable.Size( this.ArcRadius * radius, this.ArcRadius * radius ) );
                     lastPoint = arc.Point;
                 }
             }
@@ -184,7 +182,6 @@ namespace Infragistics.Controls.Gauges
         /// </summary>
         public void InterpolateSegment(double p, MorphSegment previous, MorphSegment next)
         {
-            MorphSegment segment = this;
             var prevSegmentPoints = previous.SegmentPoints;
             bool previousTween = false;
             var nextSegmentPoints = next.SegmentPoints;
@@ -197,11 +194,11 @@ namespace Infragistics.Controls.Gauges
 
 
             //clear flags
-            segment.IsArcPhase = false;
-            segment.IsTween = false;
-            segment.HasTweenPoints = false;
-            segment.IsLargeArc = false;
-            segment.IsClockwise = false;
+            this.IsArcPhase = false;
+            this.IsTween = false;
+            this.HasTweenPoints = false;
+            this.IsLargeArc = false;
+            this.IsClockwise = false;
 
 
             //see if we need to tween
@@ -218,7 +215,7 @@ namespace Infragistics.Controls.Gauges
             {
                 previousTween = true;
                 nextTween = true;
-                segment.IsTween = true;
+                this.IsTween = true;
             }
 
             if (previousTween && previous.IsTween == false)
@@ -250,43 +247,43 @@ namespace Infragistics.Controls.Gauges
             }
 
 
-            segment.TweenPoints.Clear();
+            this.TweenPoints.Clear();
 
             if (previous.IsArcPhase && next.IsArcPhase)
             {
-                segment.IsArcPhase = true;
+                this.IsArcPhase = true;
             }
 
             InterpolationUtil.InterpolatePoints(
-                segment.SegmentPoints,
+                this.SegmentPoints,
                 p,
                 prevSegmentPoints,
                 nextSegmentPoints);
 
 
-            if (segment.IsTween)
+            if (this.IsTween)
             {
-                int tpCount = segment.SegmentPoints.Count;
+                int tpCount = this.SegmentPoints.Count;
                 for (int i = 0; i < tpCount; i++)
                 {
-                    Point point = segment.SegmentPoints[i];
-                    segment.TweenPoints.Add(new Point(point.X, point.Y));
+                    Point point = this.SegmentPoints[i];
+                    this.TweenPoints.Add(new Point(point.X, point.Y));
                 }
 
-                segment.HasTweenPoints = true;
+                this.HasTweenPoints = true;
             }
             if (previous.IsLargeArc == next.IsLargeArc)
             {
-                segment.IsLargeArc = next.IsLargeArc;
+                this.IsLargeArc = next.IsLargeArc;
             }
             if (previous.IsClockwise == next.IsClockwise)
             {
-                segment.IsClockwise = next.IsClockwise;
+                this.IsClockwise = next.IsClockwise;
             }
 
-            if (segment.IsArcPhase)
+            if (this.IsArcPhase)
             {
-                segment.ArcRadius = previous.ArcRadius + (next.ArcRadius - previous.ArcRadius) * p;
+                this.ArcRadius = previous.ArcRadius + (next.ArcRadius - previous.ArcRadius) * p;
             }
         }
 

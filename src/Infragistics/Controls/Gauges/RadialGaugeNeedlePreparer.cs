@@ -49,7 +49,7 @@ namespace Infragistics.Controls.Gauges
                     PrepareNeedleWithBulbNeedle(frame);
                     break;
                 case RadialGaugeNeedleShape.TrapezoidWithBulb:
-                    PrepareTrapezoidWithbulbNeedle(frame);
+                    PrepareTrapezoidWithBulbNeedle(frame);
                     break;
                 case RadialGaugeNeedleShape.TriangleWithBulb:
                     this.PrepareTriangleWithBulbNeedle(frame);
@@ -79,7 +79,6 @@ namespace Infragistics.Controls.Gauges
         {
             RadialGaugeNeedleParameters p = this.GetNeedleParameters();
             double halfCapWidth = p.CapWidth;
-            double capPos = p.CapPos;
             double cutoutRadius = p.CapInnerWidth;
 
 
@@ -149,7 +148,7 @@ namespace Infragistics.Controls.Gauges
             this.PrepareNeedleHelper(frame, false, true, false, true);
         }
 
-        private void PrepareTrapezoidWithbulbNeedle(RadialGaugeNeedleFrame frame)
+        private void PrepareTrapezoidWithBulbNeedle(RadialGaugeNeedleFrame frame)
         {
             PrepareNeedleHelper(frame, false, false, true, true);
         }
@@ -379,8 +378,8 @@ namespace Infragistics.Controls.Gauges
 
             bool withBase = withBulb;
 
-            double capIntersectory1A = capWidth;
-            double capIntersectY1B = capWidth;
+            double arcRadiusA = capWidth;
+            double arcRadiusB = capWidth;
 
             if ( baseFeatureExtent + baseFeatureWidth > capIntersectX1 )
             {
@@ -440,15 +439,14 @@ namespace Infragistics.Controls.Gauges
             if ( withBase && minExtent >= baseFeatureIntersectX1 )
             {
                 intersectA = true;
-                capIntersectory1A = baseFeatureWidth;
+                arcRadiusA = baseFeatureWidth;
                 capIntersectX1 = baseFeatureIntersectX1;
                 capIntersectY1 = baseFeatureIntersectY1;
             }
             if ( withBase && maxExtent <= baseFeatureIntersectX2 )
             {
                 intersectB = true;
-                capIntersectY1B = baseFeatureWidth;
-                capIntersectY1B = baseFeatureWidth;
+                arcRadiusB = baseFeatureWidth;
                 capIntersectX2 = baseFeatureIntersectX2;
             }
 
@@ -465,7 +463,7 @@ namespace Infragistics.Controls.Gauges
                 currSeg.IsArcPhase = true;
                 currSeg.IsLargeArc = false;
                 currSeg.IsClockwise = false;
-                currSeg.ArcRadius = capIntersectory1A;
+                currSeg.ArcRadius = arcRadiusA;
 
                 baseFeatureExtent = capIntersectX1;
                 minExtent = capIntersectX1;
@@ -480,7 +478,7 @@ namespace Infragistics.Controls.Gauges
                 isCircle = false;
             }
 
-            bool intersectAorB = intersectA || intersectB ? true : isCircle;
+            bool intersectAorB = intersectA || intersectB || isCircle;
             points.Add(new Point(currx, -1 * curry));
             points.Add(new Point(currx, curry));
 
@@ -571,7 +569,7 @@ namespace Infragistics.Controls.Gauges
                 currSeg.IsArcPhase = true;
                 currSeg.IsLargeArc = false;
                 currSeg.IsClockwise = false;
-                currSeg.ArcRadius = capIntersectY1B;
+                currSeg.ArcRadius = arcRadiusB;
             }
             points.Add(new Point(currx, curry));
             points.Add(new Point(currx, -1 * curry));

@@ -247,13 +247,12 @@ namespace Infragistics.Controls.Gauges
         {
             Brush b = null; Brush outline = null;
 
-            int c = actualValues.Count;
-            string[] isKeys = new string[actualValues.Keys.Count];
-            actualValues.Keys.CopyTo(isKeys, 0);
+            string[] keys = new string[actualValues.Keys.Count];
+            actualValues.Keys.CopyTo(keys, 0);
 
-            for (int i = 0; i < isKeys.Length; i++)
+            for (int i = 0; i < keys.Length; i++)
             {
-                string key = isKeys[i];
+                string key = keys[i];
                 switch (key)
                 {
                     case FILL_COLOR_NAME:
@@ -391,13 +390,13 @@ namespace Infragistics.Controls.Gauges
 
         internal void OnContainerProvided(object container)
         {
-            ComponentContainer renderContext = (ComponentContainer)container;
-            _container = renderContext;
+            ComponentContainer componentContainer = (ComponentContainer)container;
+            _container = componentContainer;
 
             this._context = this._container.GetRenderingContext(false);
 
-            renderContext.SizeChanged += new ContainerSizeChangedEventHandler(this.HandleSizeChanged);
-            renderContext.Invalidated += new ContainerInvalidatedEventHandler(this.HandleInvalidated);
+            componentContainer.SizeChanged += new ContainerSizeChangedEventHandler(this.HandleSizeChanged);
+            componentContainer.Invalidated += new ContainerInvalidatedEventHandler(this.HandleInvalidated);
 
             if (this.EventProxy != null)
             {
@@ -520,7 +519,6 @@ namespace Infragistics.Controls.Gauges
             for (int i = 0; i < this.ActiveLabels.Count; i++)
             {
                 this._context.SetFontInfo(this._font);
-                var tb = this.ActiveLabels[i];
                 this._context.RenderTextBlock(this.ActiveLabels[i]);
             }
 
@@ -593,24 +591,23 @@ namespace Infragistics.Controls.Gauges
             gauge.ScalePath = new PathVisualData("Scale", _scalePath);
             gauge.NeedlePath = new PathVisualData("Needle", _needlePath);
 
-            double diff = ((RotateTransform)((TransformGroup)this._needlePath.RenderTransform).Children[0]).Angle;
-            gauge.Needle.Angle = diff;
+            gauge.Needle.Angle = ((RotateTransform)((TransformGroup)this._needlePath.RenderTransform).Children[0]).Angle;
             gauge.BackingPath = new PathVisualData("Backing", _backingPath);
             gauge.OverlayPath = new PathVisualData("Overlay", _overlayPath);
             gauge.UnderlayPath = new PathVisualData("Underlay", _underlayPath);
 
-            foreach (var tbv in this.ActiveLabels)
+            foreach (var label in this.ActiveLabels)
             {
-                if (tbv.Visibility == Visibility.Visible)
+                if (label.Visibility == Visibility.Visible)
                 {
-                    var font = FontUtil.GetFontInfo(tbv, this._font);
-                    ScaleLabelVisualData sl = new ScaleLabelVisualData();
-                    sl.LabelValue = tbv.Text;
-                    sl.LabelPosition = new PointData(tbv.CanvasLeft, tbv.CanvasTop);
-                    sl.LabelSize = SizeData.FromSize(GetLabelSize(tbv));
-                    sl.Appearance = AppearanceHelper.FromTextElement(tbv, font);
+                    var font = FontUtil.GetFontInfo(label, this._font);
+                    ScaleLabelVisualData labelData = new ScaleLabelVisualData();
+                    labelData.LabelValue = label.Text;
+                    labelData.LabelPosition = new PointData(label.CanvasLeft, label.CanvasTop);
+                    labelData.LabelSize = SizeData.FromSize(GetLabelSize(label));
+                    labelData.Appearance = AppearanceHelper.FromTextElement(label, font);
 
-                    gauge.ScaleLabels.Add(sl);
+                    gauge.ScaleLabels.Add(labelData);
                 }
             }
 
@@ -618,10 +615,10 @@ namespace Infragistics.Controls.Gauges
             {
                 if (tick.Visibility == Visibility.Visible)
                 {
-                    ScaleTickmarkVisualData stv = new ScaleTickmarkVisualData();
-                    stv.TickPath = new PathVisualData("tickmarks", tick);
+                    ScaleTickmarkVisualData tickData = new ScaleTickmarkVisualData();
+                    tickData.TickPath = new PathVisualData("tickmarks", tick);
 
-                    gauge.ScaleTickmarks.Add(stv);
+                    gauge.ScaleTickmarks.Add(tickData);
                 }
             }
 
@@ -629,18 +626,16 @@ namespace Infragistics.Controls.Gauges
             {
                 if (range.Visibility == Visibility.Visible)
                 {
-                    RangeVisualData rvv = new RangeVisualData();
-                    PathVisualData rpvv = new PathVisualData("range", range);
-                    rvv.RangePath = rpvv;
+                    RangeVisualData rangeData = new RangeVisualData();
+                    rangeData.RangePath = new PathVisualData("range", range);
 
-                    gauge.Ranges.Add(rvv);
+                    gauge.Ranges.Add(rangeData);
                 }
             }
         }
 
         internal void OnBrushChanged(string propertyName, object oldValue, object newValue)
         {
-            var ob = (Brush)oldValue;
             Brush nb = (Brush)newValue;
 
             _actualBrushes.Clear(); //force update according to the values specified
@@ -652,7 +647,7 @@ namespace Infragistics.Controls.Gauges
                     case "NeedleBrush":
                         _userNeedleBrush = nb;
                         _actualBrushes.Add("needle", new Dictionary<string, string>());
-                        _actualBrushes["needle"].Add((FILL_COLOR_NAME), NEEDLE_FILL_COLOR_STRING);
+                        _actualBrushes["needle"].Add(FILL_COLOR_NAME, NEEDLE_FILL_COLOR_STRING);
                         _actualBrushes["needle"].Add(OUTLINE_COLOR_NAME, NEEDLE_OUTLINE_COLOR_STRING);
                         break;
                     case "NeedleOutline":

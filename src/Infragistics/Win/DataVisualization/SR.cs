@@ -21,8 +21,7 @@ namespace Infragistics.Win.DataVisualization
         /// </summary>
         private SR()
         {
-            string resourceString = "Infragistics.Win.DataVisualization.WindowsForms.Strings";
-            this.resources = new System.Resources.ResourceManager(resourceString, this.GetType().Assembly);
+            this.resources = new System.Resources.ResourceManager(AssemblyRef.BaseResourceName, this.GetType().Assembly);
         }
         #endregion
 
@@ -32,8 +31,7 @@ namespace Infragistics.Win.DataVisualization
         {
             if (SR.loader == null)
             {
-                Type type = typeof(SR);
-                lock (type)
+                lock (typeof(SR))
                 {
                     if (SR.loader == null)
                     {
@@ -110,8 +108,7 @@ namespace Infragistics.Win.DataVisualization
             {
                 return null;
             }
-            System.Drawing.Bitmap result = (System.Drawing.Bitmap)sr.resources.GetObject(name);
-            return result;
+            return (System.Drawing.Bitmap)sr.resources.GetObject(name);
         }
         #endregion
     }
