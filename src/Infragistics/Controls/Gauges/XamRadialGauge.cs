@@ -245,7 +245,7 @@ namespace Infragistics.Controls.Gauges
 
 		public static readonly DependencyProperty MinimumValueProperty =
 			DependencyProperty.Register("MinimumValue", typeof(double), typeof(XamRadialGauge),
-				new PropertyMetadata(0d,
+				new PropertyMetadata(MinimumValueDefaultValue,
 					(DependencyObject o, DependencyPropertyChangedEventArgs e) =>
 					{
 						((XamRadialGauge)o).OnPropertyChanged(MinimumValuePropertyName, e.OldValue, e.NewValue);
@@ -254,7 +254,7 @@ namespace Infragistics.Controls.Gauges
 		/// <summary>
 		/// Gets or sets the value to represent the minimum value on the scale.
 		/// </summary>
-		[WidgetDefaultNumberAttribute(0d)]
+		[WidgetDefaultNumberAttribute(MinimumValueDefaultValue)]
 		public double MinimumValue
 		{
 			get { return (double)GetValue(MinimumValueProperty); }
@@ -279,7 +279,7 @@ namespace Infragistics.Controls.Gauges
 
 		public static readonly DependencyProperty MaximumValueProperty =
 			DependencyProperty.Register("MaximumValue", typeof(double), typeof(XamRadialGauge),
-				new PropertyMetadata(100d,
+				new PropertyMetadata(MaximumValueDefaultValue,
 					(DependencyObject o, DependencyPropertyChangedEventArgs e) =>
 					{
 						((XamRadialGauge)o).OnPropertyChanged(MaximumValuePropertyName, e.OldValue, e.NewValue);
@@ -288,7 +288,7 @@ namespace Infragistics.Controls.Gauges
 		/// <summary>
 		/// Gets or sets the value to represent the maximum value on the scale.
 		/// </summary>
-		[WidgetDefaultNumberAttribute(100d)]
+		[WidgetDefaultNumberAttribute(MaximumValueDefaultValue)]
 		public double MaximumValue
 		{
 			get { return (double)GetValue(MaximumValueProperty); }
@@ -1830,7 +1830,7 @@ namespace Infragistics.Controls.Gauges
 
 					if (double.IsInfinity(minValue) || double.IsNaN(minValue))
 					{
-						minValue = 0;
+						minValue = XamRadialGauge.MinimumValueDefaultValue;
 					}
 
 					if (double.IsInfinity(maxValue) || double.IsNaN(maxValue))

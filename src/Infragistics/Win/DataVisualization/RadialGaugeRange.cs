@@ -110,7 +110,7 @@ namespace Infragistics.Win.DataVisualization
         /// </summary>
 		[LocalizedCategory("LC_Behavior")]
 		[LocalizedDescription("RadialGaugeRange_Brush_Property")]
-		[Editor("Infragistics.Win.DataVisualization.Design.BrushEditor, Fensarix.Win.v16.2.Design, Version=16.2.20162.1000, Culture=neutral, PublicKeyToken=7dd5c3163f2cd0cb", typeof(System.Drawing.Design.UITypeEditor))]
+		[Editor("Infragistics.Win.DataVisualization.Design.BrushEditor, " + AssemblyRef.Design, typeof(System.Drawing.Design.UITypeEditor))]
 		[TypeConverter(typeof(Infragistics.Win.DataVisualization.Design.BrushConverter))]
 		public Brush Brush
 		{
@@ -150,7 +150,7 @@ namespace Infragistics.Win.DataVisualization
         /// </summary>
 		[LocalizedCategory("LC_Behavior")]
 		[LocalizedDescription("RadialGaugeRange_Outline_Property")]
-		[Editor("Infragistics.Win.DataVisualization.Design.BrushEditor, Fensarix.Win.v16.2.Design, Version=16.2.20162.1000, Culture=neutral, PublicKeyToken=7dd5c3163f2cd0cb", typeof(System.Drawing.Design.UITypeEditor))]
+		[Editor("Infragistics.Win.DataVisualization.Design.BrushEditor, " + AssemblyRef.Design, typeof(System.Drawing.Design.UITypeEditor))]
 		[TypeConverter(typeof(Infragistics.Win.DataVisualization.Design.BrushConverter))]
 		public Brush Outline
 		{
@@ -430,7 +430,7 @@ namespace Infragistics.Win.DataVisualization
 		/// <returns>true if StrokeThickness is not 1</returns>
 		protected bool ShouldSerializeStrokeThickness()
 		{
-			return this.StrokeThickness != 1;
+			return this.StrokeThickness != Infragistics.Controls.Gauges.XamRadialGaugeRange.StrokeThicknessDefaultValue;
 		}
 		
 		/// <summary>
@@ -439,7 +439,7 @@ namespace Infragistics.Win.DataVisualization
 		[EditorBrowsable(EditorBrowsableState.Advanced)]
 		public void ResetStrokeThickness()
 		{
-			this.StrokeThickness = 1;	
+			this.StrokeThickness = Infragistics.Controls.Gauges.XamRadialGaugeRange.StrokeThicknessDefaultValue;	
 		}
 		#endregion //StrokeThickness
 

@@ -12,7 +12,7 @@ using Infragistics.Portable.Graphics.Media;
 namespace Infragistics.Win.DataVisualization
 {
 	[ToolboxBitmap(typeof(UltraRadialGauge), "ToolboxBitmaps.CLR4.UltraRadialGauge.png")]
-	[Designer("Infragistics.Win.DataVisualization.Design.DVBaseControlDesigner, Fensarix.Win.v16.2.Design, Version=16.2.20162.1000, Culture=neutral, PublicKeyToken=7dd5c3163f2cd0cb", typeof(IDesigner))]
+	[Designer("Infragistics.Win.DataVisualization.Design.DVBaseControlDesigner, " + AssemblyRef.Design, typeof(IDesigner))]
 	[ToolboxItem(true)]
 	[DefaultProperty("Ranges")]
 	[System.ComponentModel.LicenseProvider(typeof(UltraLicenseProvider))]
@@ -160,13 +160,13 @@ namespace Infragistics.Win.DataVisualization
 
 		protected bool ShouldSerializeMinimumValue()
 		{
-			return !(this.MinimumValue == 0);
+			return !(this.MinimumValue == XamRadialGauge.MinimumValueDefaultValue);
 		}
 
 		[EditorBrowsable(EditorBrowsableState.Advanced)]
 		public void ResetMinimumValue()
 		{
-			this.MinimumValue = 0;
+			this.MinimumValue = XamRadialGauge.MinimumValueDefaultValue;
 		}
 
 		/// <summary>
@@ -205,13 +205,13 @@ namespace Infragistics.Win.DataVisualization
 
 		protected bool ShouldSerializeMaximumValue()
 		{
-			return !(this.MaximumValue == 100);
+			return !(this.MaximumValue == XamRadialGauge.MaximumValueDefaultValue);
 		}
 
 		[EditorBrowsable(EditorBrowsableState.Advanced)]
 		public void ResetMaximumValue()
 		{
-			this.MaximumValue = 100;
+			this.MaximumValue = XamRadialGauge.MaximumValueDefaultValue;
 		}
 
 		/// <summary>
@@ -486,7 +486,7 @@ namespace Infragistics.Win.DataVisualization
         /// </summary>
         [LocalizedDescription("RadialGauge_NeedleBrush_Property")]
         [LocalizedCategory("LC_Behavior")]
-        [Editor("Infragistics.Win.DataVisualization.Design.BrushEditor, Fensarix.Win.v16.2.Design, Version=16.2.20162.1000, Culture=neutral, PublicKeyToken=7dd5c3163f2cd0cb", typeof(UITypeEditor))]
+        [Editor("Infragistics.Win.DataVisualization.Design.BrushEditor, " + AssemblyRef.Design, typeof(UITypeEditor))]
         [TypeConverter(typeof(BrushConverter))]
         public Brush NeedleBrush
         {
@@ -526,7 +526,7 @@ namespace Infragistics.Win.DataVisualization
         /// </summary>
         [LocalizedDescription("RadialGauge_NeedleOutline_Property")]
         [LocalizedCategory("LC_Behavior")]
-        [Editor("Infragistics.Win.DataVisualization.Design.BrushEditor, Fensarix.Win.v16.2.Design, Version=16.2.20162.1000, Culture=neutral, PublicKeyToken=7dd5c3163f2cd0cb", typeof(UITypeEditor))]
+        [Editor("Infragistics.Win.DataVisualization.Design.BrushEditor, " + AssemblyRef.Design, typeof(UITypeEditor))]
         [TypeConverter(typeof(BrushConverter))]
         public Brush NeedleOutline
         {
@@ -961,13 +961,13 @@ namespace Infragistics.Win.DataVisualization
 
         protected bool ShouldSerializeScaleStartExtent()
         {
-            return !(this.ScaleStartExtent == .5);
+            return !(this.ScaleStartExtent == XamRadialGauge.ScaleStartExtentDefaultValue);
         }
 
         [EditorBrowsable(EditorBrowsableState.Advanced)]
         public void ResetScaleStartExtent()
         {
-            this.ScaleStartExtent = .5;
+            this.ScaleStartExtent = XamRadialGauge.ScaleStartExtentDefaultValue;
         }
         #endregion //ScaleStartExtent
 
@@ -980,7 +980,7 @@ namespace Infragistics.Win.DataVisualization
         /// </summary>
         [LocalizedDescription("RadialGauge_NeedlePivotBrush_Property")]
         [LocalizedCategory("LC_Behavior")]
-        [Editor("Infragistics.Win.DataVisualization.Design.BrushEditor, Fensarix.Win.v16.2.Design, Version=16.2.20162.1000, Culture=neutral, PublicKeyToken=7dd5c3163f2cd0cb", typeof(UITypeEditor))]
+        [Editor("Infragistics.Win.DataVisualization.Design.BrushEditor, " + AssemblyRef.Design, typeof(UITypeEditor))]
         [TypeConverter(typeof(BrushConverter))]
         public Brush NeedlePivotBrush
         {
@@ -1021,7 +1021,7 @@ namespace Infragistics.Win.DataVisualization
         /// </summary>
         [LocalizedDescription("RadialGauge_NeedlePivotOutline_Property")]
         [LocalizedCategory("LC_Behavior")]
-        [Editor("Infragistics.Win.DataVisualization.Design.BrushEditor, Fensarix.Win.v16.2.Design, Version=16.2.20162.1000, Culture=neutral, PublicKeyToken=7dd5c3163f2cd0cb", typeof(UITypeEditor))]
+        [Editor("Infragistics.Win.DataVisualization.Design.BrushEditor, " + AssemblyRef.Design, typeof(UITypeEditor))]
         [TypeConverter(typeof(BrushConverter))]
         public Brush NeedlePivotOutline
         {
@@ -1136,13 +1136,13 @@ namespace Infragistics.Win.DataVisualization
 
         protected bool ShouldSerializeScaleEndExtent()
         {
-            return !(this.ScaleEndExtent == .57);
+            return !(this.ScaleEndExtent == XamRadialGauge.ScaleEndExtentDefaultValue);
         }
 
         [EditorBrowsable(EditorBrowsableState.Advanced)]
         public void ResetScaleEndExtent()
         {
-            this.ScaleEndExtent = .57;
+            this.ScaleEndExtent = XamRadialGauge.ScaleEndExtentDefaultValue;
         }
         #endregion //ScaleEndExtent
 
@@ -1167,13 +1167,13 @@ namespace Infragistics.Win.DataVisualization
 
         protected bool ShouldSerializeLabelExtent()
         {
-            return !(this.LabelExtent == .65);
+            return !(this.LabelExtent == XamRadialGauge.LabelExtentDefaultValue);
         }
 
         [EditorBrowsable(EditorBrowsableState.Advanced)]
         public void ResetLabelExtent()
         {
-            this.LabelExtent = .65;
+            this.LabelExtent = XamRadialGauge.LabelExtentDefaultValue;
         }
         #endregion //LabelExtent
 
@@ -1230,13 +1230,13 @@ namespace Infragistics.Win.DataVisualization
 
         protected bool ShouldSerializeTickStartExtent()
         {
-            return !(this.TickStartExtent == .5);
+            return !(this.TickStartExtent == XamRadialGauge.TickStartExtentDefaultValue);
         }
 
         [EditorBrowsable(EditorBrowsableState.Advanced)]
         public void ResetTickStartExtent()
         {
-            this.TickStartExtent = .5;
+            this.TickStartExtent = XamRadialGauge.TickStartExtentDefaultValue;
         }
         #endregion //TickStartExtent
 
@@ -1261,13 +1261,13 @@ namespace Infragistics.Win.DataVisualization
 
         protected bool ShouldSerializeTickEndExtent()
         {
-            return !(this.TickEndExtent == .57);
+            return !(this.TickEndExtent == XamRadialGauge.TickEndExtentDefaultValue);
         }
 
         [EditorBrowsable(EditorBrowsableState.Advanced)]
         public void ResetTickEndExtent()
         {
-            this.TickEndExtent = .57;
+            this.TickEndExtent = XamRadialGauge.TickEndExtentDefaultValue;
         }
         #endregion //TickEndExtent
 
@@ -1310,7 +1310,7 @@ namespace Infragistics.Win.DataVisualization
         /// </summary>
         [LocalizedDescription("RadialGauge_TickBrush_Property")]
         [LocalizedCategory("LC_Behavior")]
-        [Editor("Infragistics.Win.DataVisualization.Design.BrushEditor, Fensarix.Win.v16.2.Design, Version=16.2.20162.1000, Culture=neutral, PublicKeyToken=7dd5c3163f2cd0cb", typeof(UITypeEditor))]
+        [Editor("Infragistics.Win.DataVisualization.Design.BrushEditor, " + AssemblyRef.Design, typeof(UITypeEditor))]
         [TypeConverter(typeof(BrushConverter))]
         public Brush TickBrush
         {
@@ -1350,7 +1350,7 @@ namespace Infragistics.Win.DataVisualization
         /// </summary>
         [LocalizedDescription("RadialGauge_FontBrush_Property")]
         [LocalizedCategory("LC_Behavior")]
-        [Editor("Infragistics.Win.DataVisualization.Design.BrushEditor, Fensarix.Win.v16.2.Design, Version=16.2.20162.1000, Culture=neutral, PublicKeyToken=7dd5c3163f2cd0cb", typeof(UITypeEditor))]
+        [Editor("Infragistics.Win.DataVisualization.Design.BrushEditor, " + AssemblyRef.Design, typeof(UITypeEditor))]
         [TypeConverter(typeof(BrushConverter))]
         public Brush FontBrush
         {
@@ -1403,13 +1403,13 @@ namespace Infragistics.Win.DataVisualization
 
         protected bool ShouldSerializeMinorTickStartExtent()
         {
-            return !(this.MinorTickStartExtent == .54);
+            return !(this.MinorTickStartExtent == XamRadialGauge.MinorTickStartExtentDefaultValue);
         }
 
         [EditorBrowsable(EditorBrowsableState.Advanced)]
         public void ResetMinorTickStartExtent()
         {
-            this.MinorTickStartExtent = .54;
+            this.MinorTickStartExtent = XamRadialGauge.MinorTickStartExtentDefaultValue;
         }
         #endregion //MinorTickStartExtent
 
@@ -1434,13 +1434,13 @@ namespace Infragistics.Win.DataVisualization
 
         protected bool ShouldSerializeMinorTickEndExtent()
         {
-            return !(this.MinorTickEndExtent == .57);
+            return !(this.MinorTickEndExtent == XamRadialGauge.MinorTickEndExtentDefaultValue);
         }
 
         [EditorBrowsable(EditorBrowsableState.Advanced)]
         public void ResetMinorTickEndExtent()
         {
-            this.MinorTickEndExtent = .57;
+            this.MinorTickEndExtent = XamRadialGauge.MinorTickEndExtentDefaultValue;
         }
         #endregion //MinorTickEndExtent
 
@@ -1483,7 +1483,7 @@ namespace Infragistics.Win.DataVisualization
         /// </summary>
         [LocalizedDescription("RadialGauge_MinorTickBrush_Property")]
         [LocalizedCategory("LC_Behavior")]
-        [Editor("Infragistics.Win.DataVisualization.Design.BrushEditor, Fensarix.Win.v16.2.Design, Version=16.2.20162.1000, Culture=neutral, PublicKeyToken=7dd5c3163f2cd0cb", typeof(UITypeEditor))]
+        [Editor("Infragistics.Win.DataVisualization.Design.BrushEditor, " + AssemblyRef.Design, typeof(UITypeEditor))]
         [TypeConverter(typeof(BrushConverter))]
         public Brush MinorTickBrush
         {
@@ -1554,7 +1554,7 @@ namespace Infragistics.Win.DataVisualization
         /// </summary>
         [LocalizedDescription("RadialGauge_ScaleBrush_Property")]
         [LocalizedCategory("LC_Behavior")]
-        [Editor("Infragistics.Win.DataVisualization.Design.BrushEditor, Fensarix.Win.v16.2.Design, Version=16.2.20162.1000, Culture=neutral, PublicKeyToken=7dd5c3163f2cd0cb", typeof(UITypeEditor))]
+        [Editor("Infragistics.Win.DataVisualization.Design.BrushEditor, " + AssemblyRef.Design, typeof(UITypeEditor))]
         [TypeConverter(typeof(BrushConverter))]
         public Brush ScaleBrush
         {
@@ -1594,7 +1594,7 @@ namespace Infragistics.Win.DataVisualization
         /// </summary>
         [LocalizedDescription("RadialGauge_BackingBrush_Property")]
         [LocalizedCategory("LC_Behavior")]
-        [Editor("Infragistics.Win.DataVisualization.Design.BrushEditor, Fensarix.Win.v16.2.Design, Version=16.2.20162.1000, Culture=neutral, PublicKeyToken=7dd5c3163f2cd0cb", typeof(UITypeEditor))]
+        [Editor("Infragistics.Win.DataVisualization.Design.BrushEditor, " + AssemblyRef.Design, typeof(UITypeEditor))]
         [TypeConverter(typeof(BrushConverter))]
         public Brush BackingBrush
         {
@@ -1634,7 +1634,7 @@ namespace Infragistics.Win.DataVisualization
         /// </summary>
         [LocalizedDescription("RadialGauge_BackingOutline_Property")]
         [LocalizedCategory("LC_Behavior")]
-        [Editor("Infragistics.Win.DataVisualization.Design.BrushEditor, Fensarix.Win.v16.2.Design, Version=16.2.20162.1000, Culture=neutral, PublicKeyToken=7dd5c3163f2cd0cb", typeof(UITypeEditor))]
+        [Editor("Infragistics.Win.DataVisualization.Design.BrushEditor, " + AssemblyRef.Design, typeof(UITypeEditor))]
         [TypeConverter(typeof(BrushConverter))]
         public Brush BackingOutline
         {
@@ -1718,13 +1718,13 @@ namespace Infragistics.Win.DataVisualization
 
         protected bool ShouldSerializeBackingOuterExtent()
         {
-            return !(this.BackingOuterExtent == .82);
+            return !(this.BackingOuterExtent == XamRadialGauge.BackingOuterExtentDefaultValue);
         }
 
         [EditorBrowsable(EditorBrowsableState.Advanced)]
         public void ResetBackingOuterExtent()
         {
-            this.BackingOuterExtent = .82;
+            this.BackingOuterExtent = XamRadialGauge.BackingOuterExtentDefaultValue;
         }
         #endregion //BackingOuterExtent
 
@@ -1780,13 +1780,13 @@ namespace Infragistics.Win.DataVisualization
 
         protected bool ShouldSerializeScaleOversweep()
         {
-            return !(this.ScaleOversweep == 2.8);
+            return !(this.ScaleOversweep == XamRadialGauge.ScaleOversweepDefaultValue);
         }
 
         [EditorBrowsable(EditorBrowsableState.Advanced)]
         public void ResetScaleOversweep()
         {
-            this.ScaleOversweep = 2.8;
+            this.ScaleOversweep = XamRadialGauge.ScaleOversweepDefaultValue;
         }
         #endregion //ScaleOversweep
 
@@ -1842,13 +1842,13 @@ namespace Infragistics.Win.DataVisualization
 
         protected bool ShouldSerializeBackingCornerRadius()
         {
-            return !(this.BackingCornerRadius == 4);
+            return !(this.BackingCornerRadius == XamRadialGauge.BackingCornerRadiusDefaultValue);
         }
 
         [EditorBrowsable(EditorBrowsableState.Advanced)]
         public void ResetBackingCornerRadius()
         {
-            this.BackingCornerRadius = 4;
+            this.BackingCornerRadius = XamRadialGauge.BackingCornerRadiusDefaultValue;
         }
         #endregion //BackingCornerRadius
 
@@ -1873,13 +1873,13 @@ namespace Infragistics.Win.DataVisualization
 
         protected bool ShouldSerializeBackingInnerExtent()
         {
-            return !(this.BackingInnerExtent == .12);
+            return !(this.BackingInnerExtent == XamRadialGauge.BackingInnerExtentDefaultValue);
         }
 
         [EditorBrowsable(EditorBrowsableState.Advanced)]
         public void ResetBackingInnerExtent()
         {
-            this.BackingInnerExtent = .12;
+            this.BackingInnerExtent = XamRadialGauge.BackingInnerExtentDefaultValue;
         }
         #endregion //BackingInnerExtent
 
