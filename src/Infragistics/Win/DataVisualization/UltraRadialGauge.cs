@@ -11,16 +11,15 @@ using Infragistics.Portable.Graphics.Media;
 
 namespace Infragistics.Win.DataVisualization
 {
+	#region UltraRadialGauge Class
+
 	[ToolboxBitmap(typeof(UltraRadialGauge), "ToolboxBitmaps.CLR4.UltraRadialGauge.png")]
 	[Designer("Infragistics.Win.DataVisualization.Design.DVBaseControlDesigner, " + AssemblyRef.Design, typeof(IDesigner))]
 	[ToolboxItem(true)]
 	[DefaultProperty("Ranges")]
 	[System.ComponentModel.LicenseProvider(typeof(UltraLicenseProvider))]
 	[UltraLicense("UltraRadialGauge")]
-    public
-#region UltraRadialGauge Class
-
-    class UltraRadialGauge : DVBaseControl, ISupportInitialize, IUltraLicensedComponent
+	public class UltraRadialGauge : DVBaseControl, ISupportInitialize, IUltraLicensedComponent
 	{
 		private UltraLicense license;
 		internal XamRadialGauge Implementation
