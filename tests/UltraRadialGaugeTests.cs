@@ -11,8 +11,8 @@ using Brush = Infragistics.Win.DataVisualization.Brush;
 
 namespace UltraGauges.Tests
 {
-    /// <summary>One test per job the gauge's public surface offers, through the control as a program hosts it.</summary>
-    public class JobTests
+    /// <summary>One test per feature of the gauge's public surface, through the control as a program hosts it.</summary>
+    public class UltraRadialGaugeTests
     {
         internal static PathVisualData Path(PrimitiveVisualData data)
         {

@@ -6,12 +6,12 @@ using Infragistics.Portable.Graphics.Media;
 using Infragistics.Win.DataVisualization;
 using Xunit;
 using Brush = Infragistics.Win.DataVisualization.Brush;
-using static UltraGauges.Tests.JobTests;
+using static UltraGauges.Tests.UltraRadialGaugeTests;
 
 namespace UltraGauges.Tests
 {
-    /// <summary>The rules and branches the jobs rest on.</summary>
-    public class RuleTests
+    /// <summary>The scaler, label, needle, range and brush rules the features rest on.</summary>
+    public class GaugeCoreTests
     {
         [Fact]
         public void Scaler_maps_both_sweep_directions_onto_a_clockwise_arc()
