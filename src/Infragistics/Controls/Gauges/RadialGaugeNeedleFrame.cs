@@ -284,94 +284,94 @@ namespace Infragistics.Controls.Gauges
 		/// <returns>The geometry used to draw a needle at the current moment.</returns>
 		internal PathGeometry GetPathGeometry(double radius, double centerX, double centerY)
 		{
-			PathGeometry PathRenderElement = new PathGeometry();
-			PathFigure PathRenderSubElement = new PathFigure();
+			PathGeometry geometry = new PathGeometry();
+			PathFigure figure = new PathFigure();
 
 			Point point = new Portable.Point(Double.NaN, Double.NaN);
 
-			point = this.BaseToFeature.RenderSegment(point, PathRenderSubElement, radius, centerX, centerY);
-			point = this.BaseFeature.RenderSegment(point, PathRenderSubElement, radius, centerX, centerY);
-			point = this.FeatureToCap.RenderSegment(point, PathRenderSubElement, radius, centerX, centerY);
-			point = this.Cap.RenderSegment(point, PathRenderSubElement, radius, centerX, centerY);
-			point = this.CapToFeature.RenderSegment(point, PathRenderSubElement, radius, centerX, centerY);
-			point = this.PointFeature.RenderSegment(point, PathRenderSubElement, radius, centerX, centerY);
-			point = this.FeatureToPoint.RenderSegment(point, PathRenderSubElement, radius, centerX, centerY);
-			point = this.Point.RenderSegment(point, PathRenderSubElement, radius, centerX, centerY);
-			point = this.PointToFeatureUnderside.RenderSegment(point, PathRenderSubElement, radius, centerX, centerY);
-			point = this.PointFeatureUnderside.RenderSegment(point, PathRenderSubElement, radius, centerX, centerY);
-			point = this.FeatureToCapUnderside.RenderSegment(point, PathRenderSubElement, radius, centerX, centerY);
-			point = this.CapUnderside.RenderSegment(point, PathRenderSubElement, radius, centerX, centerY);
-			point = this.CapToFeatureUnderside.RenderSegment(point, PathRenderSubElement, radius, centerX, centerY);
-			point = this.BaseFeatureUnderside.RenderSegment(point, PathRenderSubElement, radius, centerX, centerY);
-			point = this.FeatureToBaseUnderside.RenderSegment(point, PathRenderSubElement, radius, centerX, centerY);
-			point = this.Base.RenderSegment(point, PathRenderSubElement, radius, centerX, centerY);
+			point = this.BaseToFeature.RenderSegment(point, figure, radius, centerX, centerY);
+			point = this.BaseFeature.RenderSegment(point, figure, radius, centerX, centerY);
+			point = this.FeatureToCap.RenderSegment(point, figure, radius, centerX, centerY);
+			point = this.Cap.RenderSegment(point, figure, radius, centerX, centerY);
+			point = this.CapToFeature.RenderSegment(point, figure, radius, centerX, centerY);
+			point = this.PointFeature.RenderSegment(point, figure, radius, centerX, centerY);
+			point = this.FeatureToPoint.RenderSegment(point, figure, radius, centerX, centerY);
+			point = this.Point.RenderSegment(point, figure, radius, centerX, centerY);
+			point = this.PointToFeatureUnderside.RenderSegment(point, figure, radius, centerX, centerY);
+			point = this.PointFeatureUnderside.RenderSegment(point, figure, radius, centerX, centerY);
+			point = this.FeatureToCapUnderside.RenderSegment(point, figure, radius, centerX, centerY);
+			point = this.CapUnderside.RenderSegment(point, figure, radius, centerX, centerY);
+			point = this.CapToFeatureUnderside.RenderSegment(point, figure, radius, centerX, centerY);
+			point = this.BaseFeatureUnderside.RenderSegment(point, figure, radius, centerX, centerY);
+			point = this.FeatureToBaseUnderside.RenderSegment(point, figure, radius, centerX, centerY);
+			point = this.Base.RenderSegment(point, figure, radius, centerX, centerY);
 
-			PathRenderSubElement.IsClosed = true;
-			PathRenderElement.Figures.Add(PathRenderSubElement);
-			PathFigure CutoutPath = new PathFigure();
+			figure.IsClosed = true;
+			geometry.Figures.Add(figure);
+			PathFigure cutoutFigure = new PathFigure();
 			if (this.Cutout.SegmentPoints.Count > 0 || this.CutoutUnderside.SegmentPoints.Count > 0)
 			{
-				point = this.Cutout.RenderSegment(point, CutoutPath, radius, centerX, centerY);
-				point = this.CutoutUnderside.RenderSegment(point, CutoutPath, radius, centerX, centerY);
+				point = this.Cutout.RenderSegment(point, cutoutFigure, radius, centerX, centerY);
+				point = this.CutoutUnderside.RenderSegment(point, cutoutFigure, radius, centerX, centerY);
 
-				CutoutPath.IsClosed = true;
-				PathRenderElement.Figures.Add(CutoutPath);
+				cutoutFigure.IsClosed = true;
+				geometry.Figures.Add(cutoutFigure);
 			}
-			return PathRenderElement;
+			return geometry;
 		}
 
 		internal PathGeometry GetUnderlayPathGeometry(double radius, double centerX, double centerY)
 		{
-			var PathRenderElement = new PathGeometry();
+			var geometry = new PathGeometry();
 			Point point = new Portable.Point(Double.NaN, Double.NaN);
-			PathFigure PathRenderSubElement = new PathFigure();
+			PathFigure figure = new PathFigure();
 
 			if (this.CircleUnderlay.SegmentPoints.Count > 0 || this.CircleUnderlayUnderside.SegmentPoints.Count > 0)
 			{
-				point = this.CircleUnderlay.RenderSegment(point, PathRenderSubElement, radius, centerX, centerY);
-				point = this.CircleUnderlayUnderside.RenderSegment(point, PathRenderSubElement, radius, centerX, centerY);
+				point = this.CircleUnderlay.RenderSegment(point, figure, radius, centerX, centerY);
+				point = this.CircleUnderlayUnderside.RenderSegment(point, figure, radius, centerX, centerY);
 
-				PathRenderSubElement.IsClosed = true;
-				PathRenderElement.Figures.Add(PathRenderSubElement);
+				figure.IsClosed = true;
+				geometry.Figures.Add(figure);
 			}
 
-			var CutoutPath = new PathFigure();
+			var cutoutFigure = new PathFigure();
 			if (this.CircleUnderlayCutout.SegmentPoints.Count > 0 || this.CircleUnderlayCutoutUnderside.SegmentPoints.Count > 0)
 			{
-				point = this.CircleUnderlayCutout.RenderSegment(point, CutoutPath, radius, centerX, centerY);
-				point = this.CircleUnderlayCutoutUnderside.RenderSegment(point, CutoutPath, radius, centerX, centerY);
+				point = this.CircleUnderlayCutout.RenderSegment(point, cutoutFigure, radius, centerX, centerY);
+				point = this.CircleUnderlayCutoutUnderside.RenderSegment(point, cutoutFigure, radius, centerX, centerY);
 
-				CutoutPath.IsClosed = true;
-				PathRenderElement.Figures.Add(CutoutPath);
+				cutoutFigure.IsClosed = true;
+				geometry.Figures.Add(cutoutFigure);
 			}
-			return PathRenderElement;
+			return geometry;
 		}
 
 		internal PathGeometry GetOverlayPathGeometry(double radius, double centerX, double centerY)
 		{
-			var PathRenderElement = new PathGeometry();
+			var geometry = new PathGeometry();
 			Infragistics.Portable.Point point = new Portable.Point(Double.NaN, Double.NaN);
-			PathFigure PathRenderSubElement = new PathFigure();
+			PathFigure figure = new PathFigure();
 
 			if (this.CircleOverlay.SegmentPoints.Count > 0 || this.CircleOverlayUnderside.SegmentPoints.Count > 0)
 			{
-				point = this.CircleOverlay.RenderSegment(point, PathRenderSubElement, radius, centerX, centerY);
-				point = this.CircleOverlayUnderside.RenderSegment(point, PathRenderSubElement, radius, centerX, centerY);
+				point = this.CircleOverlay.RenderSegment(point, figure, radius, centerX, centerY);
+				point = this.CircleOverlayUnderside.RenderSegment(point, figure, radius, centerX, centerY);
 
-				PathRenderSubElement.IsClosed = true;
-				PathRenderElement.Figures.Add(PathRenderSubElement);
+				figure.IsClosed = true;
+				geometry.Figures.Add(figure);
 			}
 
-			var CutoutPath = new PathFigure();
+			var cutoutFigure = new PathFigure();
 			if (this.CircleOverlayCutout.SegmentPoints.Count > 0 || this.CircleOverlayCutoutUnderside.SegmentPoints.Count > 0)
 			{
-				point = this.CircleOverlayCutout.RenderSegment(point, CutoutPath, radius, centerX, centerY);
-				point = this.CircleOverlayCutoutUnderside.RenderSegment(point, CutoutPath, radius, centerX, centerY);
+				point = this.CircleOverlayCutout.RenderSegment(point, cutoutFigure, radius, centerX, centerY);
+				point = this.CircleOverlayCutoutUnderside.RenderSegment(point, cutoutFigure, radius, centerX, centerY);
 
-				CutoutPath.IsClosed = true;
-				PathRenderElement.Figures.Add(CutoutPath);
+				cutoutFigure.IsClosed = true;
+				geometry.Figures.Add(cutoutFigure);
 			}
-			return PathRenderElement;
+			return geometry;
 		}
 
 	}
